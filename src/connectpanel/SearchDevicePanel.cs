@@ -59,6 +59,7 @@ namespace SmartCastStudio.velvilix.connectpanel
                 // Tag holds the deviceId stored by newAccessPoint.
                 string deviceId = (string)sample.SelectedItems[0].Tag;
                 string connectString = "[CONNECT]##" + deviceId + "|" + Utils.createWirelseeString();
+                DeviceDiscover.instance.connect(connectString);
                 if (this.loadingTimer.Enabled == true)
                 {
                     stopLoading();
