@@ -33,7 +33,8 @@ namespace SmartCastStudio.velvilix.keyboard
 
         internal KeyboardManager.Mode mode { get; private set; } = KeyboardManager.Mode.MODE_EDIT;
 
-        // Steer wheel: the W/A/S/D keys held and the touch's place in pixels of the overlay.
+        // Steer wheel: the W/A/S/D keys held and the touch's place. Touch places are kept as
+        // fractions of the video, so a resize while a touch is down does not move it.
         private HashSet<Keys> mSteerKeys = new HashSet<Keys>();
         private PointF mSteerPos;
         private bool mSteerDown;
@@ -82,6 +83,15 @@ namespace SmartCastStudio.velvilix.keyboard
             this.KeyUp += GameKeyContainerWidget_KeyUp;
             this.Deactivate += (s, e) => releaseTouches();
             this.Resize += (s, e) => placeSettingPanel();
+            // Alt+F4 on the overlay acts as Close: the window stays, since it owns the FPS label.
+            this.FormClosing += (s, e) =>
+            {
+                if (e.CloseReason == CloseReason.UserClosing)
+                {
+                    e.Cancel = true;
+                    mVideoContainer.releaseScript();
+                }
+            };
 
             applyAlpha();
         }
@@ -245,7 +255,7 @@ namespace SmartCastStudio.velvilix.keyboard
             if (!mSteerDown)
             {
                 mSteerDown = true;
-                mSteerPos = anchor;
+                mSteerPos = mFrameLayout.toFraction(anchor);
                 sendTouch(RevertControll.ACTION_DOWN, POINTER_STEER_WHEEL, mSteerPos);
             }
             float dx = (mSteerKeys.Contains(Keys.D) ? 1 : 0) - (mSteerKeys.Contains(Keys.A) ? 1 : 0);
@@ -258,7 +268,7 @@ namespace SmartCastStudio.velvilix.keyboard
                 dx = dx / length * radius;
                 dy = dy / length * radius;
             }
-            mSteerPos = clamp(new PointF(anchor.X + dx, anchor.Y + dy));
+            mSteerPos = mFrameLayout.toFraction(clamp(new PointF(anchor.X + dx, anchor.Y + dy)));
             sendTouch(RevertControll.ACTION_MOVE, POINTER_STEER_WHEEL, mSteerPos);
         }
 
@@ -273,21 +283,26 @@ namespace SmartCastStudio.velvilix.keyboard
                 return;
             }
             Point mouse = Control.MousePosition;
+            // A window moving under a resting cursor also raises MouseMove.
+            if (mouse == mLastMouse)
+            {
+                return;
+            }
             if (!mMouseTouching)
             {
                 mMouseTouching = true;
-                mMousePos = mFrameLayout.mouseMoveFrame.getAnchor();
-                mLastMouse = mouse;
+                mMousePos = mFrameLayout.toFraction(mFrameLayout.mouseMoveFrame.getAnchor());
                 sendTouch(RevertControll.ACTION_DOWN, POINTER_MOUSE_MOVE, mMousePos);
             }
-            else if (mouse != mLastMouse)
+            else
             {
                 int speed = mFrameLayout.keyMap.mouseMove != null ? mFrameLayout.keyMap.mouseMove.speed : MouseMoveFrame.DEFAULT_SPEED_RATIO;
                 float scale = SettingConfig.getMosueControllValue() / 50f * speed / MouseMoveFrame.DEFAULT_SPEED_RATIO;
-                mMousePos = clamp(new PointF(mMousePos.X + (mouse.X - mLastMouse.X) * scale, mMousePos.Y + (mouse.Y - mLastMouse.Y) * scale));
-                mLastMouse = mouse;
+                PointF pos = mFrameLayout.toPixel(mMousePos);
+                mMousePos = mFrameLayout.toFraction(clamp(new PointF(pos.X + (mouse.X - mLastMouse.X) * scale, pos.Y + (mouse.Y - mLastMouse.Y) * scale)));
                 sendTouch(RevertControll.ACTION_MOVE, POINTER_MOUSE_MOVE, mMousePos);
             }
+            mLastMouse = mouse;
             mMouseStopTimer.Stop();
             mMouseStopTimer.Start();
         }
@@ -317,9 +332,8 @@ namespace SmartCastStudio.velvilix.keyboard
             return new PointF(Math.Max(0, Math.Min(p.X, mFrameLayout.Width - 1)), Math.Max(0, Math.Min(p.Y, mFrameLayout.Height - 1)));
         }
 
-        private void sendTouch(int action, int pointer, PointF pixel)
+        private void sendTouch(int action, int pointer, PointF fraction)
         {
-            PointF fraction = mFrameLayout.toFraction(pixel);
             mVideoContainer.sendTouch(action, pointer, fraction.X, fraction.Y);
         }
     }

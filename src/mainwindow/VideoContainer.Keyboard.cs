@@ -82,14 +82,14 @@ namespace SmartCastStudio.velvilix.mainwindow
         {
             keyboardManager.setDevicePackageInfo(info);
             string packageName = info?.packageName;
-            if (string.IsNullOrEmpty(packageName) || !keyboardManager.hasDefaultKeyboard(packageName))
-            {
-                releaseScript();
-                return;
-            }
             // The same app reported again keeps what is shown, an edit in progress included.
             if (gameKeyContainerWidget != null && gameKeyContainerWidget.Visible && gameKeyContainerWidget.packageName == packageName)
             {
+                return;
+            }
+            if (string.IsNullOrEmpty(packageName) || !keyboardManager.hasDefaultKeyboard(packageName))
+            {
+                releaseScript();
                 return;
             }
             keyboardManager.LoadScript(packageName, keyboardManager.getDefaultKeybroad(packageName), false);

@@ -1,0 +1,102 @@
+using System.Linq;
+using System.Windows.Forms;
+using SmartCastStudio.velvilix.commonui;
+using SmartCastStudio.velvilix.commonutil;
+using SmartCastStudio.velvilix.connectpanel;
+using SmartCastStudio.velvilix.mainwindow;
+using SmartCastStudio.velvilix.settingwindow;
+using Xunit;
+using MainWindow = SmartCastStudio.velvilix.mainwindow.SmartCastStudio;
+
+namespace SmartCastStudio.Tests
+{
+    [Collection("app")]
+    public class ConnectionTests
+    {
+        private readonly AppFixture app;
+
+        public ConnectionTests(AppFixture app)
+        {
+            this.app = app;
+        }
+
+        private ConnectPanel connectPanel => app.Get<ConnectPanel>("connectPanel");
+
+        [Fact]
+        public void StartShowsTheUsbConnectPanelOverTheVideo()
+        {
+            TestEnvironment.WaitUntil(() => app.Ui(() => connectPanel.isPanelExpand() && connectPanel.Location.X == app.Main.ClientSize.Width - connectPanel.Width), "connect panel slid in");
+            Assert.True(app.Ui(() => connectPanel.Visible && connectPanel.Controls.Find("connectTypeText", true).Single().Text.Contains("USB")));
+        }
+
+        [Fact]
+        public void WirelessViewShowsTheQrCodeAndTheSearchList()
+        {
+            app.Ui(() => TestEnvironment.Call(app.Main, "showConnectPanel", Utils.ConnectDeviceType.TYPE_WIRELESS_DEVICE));
+            Assert.Equal("127.0.0.1:" + AppFixture.WirelessPort, Utils.createWirelseeString());
+            Assert.True(app.Ui(() => connectPanel.Controls.Find("connectTypeImage", true).Single().BackgroundImage != null));
+            Assert.True(app.Get<SearchDevicePanel>("searchDevicePanel").Visible);
+            app.Ui(() => TestEnvironment.Call(app.Main, "showConnectPanel", Utils.ConnectDeviceType.TYPE_WIRED_DEVICE));
+        }
+
+        [Fact]
+        public void PhoneThatReadTheQrCodeConnectsWirelesslyAndLeavingBringsThePanelBack()
+        {
+            using (Phone phone = new Phone("--discover-port 0 --connect " + Utils.createWirelseeString()))
+            {
+                TestEnvironment.WaitUntil(() => app.Connected, "wireless connection");
+                Assert.True(MainWindow.IS_WIRELESS);
+                TestEnvironment.WaitUntil(() => app.Ui(() => !connectPanel.isPanelExpand()), "connect panel gone");
+                NormalSetting normal = app.Ui(() => TestEnvironment.Field<NormalSetting>(app.Get<GalbevoSetting>("galbevoSetting"), "mNormalSetting"));
+                Assert.True(normal.isConnected && normal.m_isWireless);
+            }
+            app.WaitDisconnected();
+            TestEnvironment.WaitUntil(() => app.Ui(() => connectPanel.isPanelExpand()), "connect panel back");
+        }
+
+        [Fact]
+        public void PhoneChosenInTheSearchListGetsTheConnectStringAndConnects()
+        {
+            using (Phone phone = new Phone("--name Searched --discover-port " + AppFixture.DiscoverPort))
+            {
+                ListView list = app.Ui(() => (ListView)app.Get<SearchDevicePanel>("searchDevicePanel").Controls.Find("searchDeviceList", true).Single());
+                TestEnvironment.WaitUntil(() => app.Ui(() => list.Items.Count > 0), "phone listed");
+                Assert.Equal("Searched", app.Ui(() => list.Items[0].Text));
+                app.Ui(() => list.Items[0].Selected = true);
+                phone.WaitFor("CONNECTED wireless");
+                TestEnvironment.WaitUntil(() => app.Connected, "connection");
+            }
+            app.WaitDisconnected();
+        }
+
+        [Fact]
+        public void UsbPhoneConnectsThroughAdbAndTheFullscreenBarShowsItsUsbType()
+        {
+            using (Phone phone = app.ConnectUsb("--usb-type USB2.0"))
+            {
+                Assert.False(MainWindow.IS_WIRELESS);
+                Assert.Equal("USB2.0", SettingConfig.getUsbType());
+                app.Ui(() => app.Main.maxButton_Click(null, null));
+                MaxTopToolBar top = app.Get<MaxTopToolBar>("maxTopToolBar");
+                Assert.True(app.Ui(() => top.Visible && app.Get<MaxBotomToolBar>("maxBotomToolBar").Visible));
+                Assert.True(app.Ui(() => top.Controls.Find("usbConnectPanel", true).Single().Visible));
+                app.Ui(() => app.Main.maxButton_Click(null, null));
+                Assert.False(app.Ui(() => top.Visible));
+            }
+            app.WaitDisconnected();
+        }
+
+        [Fact]
+        public void WarningFromThePhoneShowsThePopWindow()
+        {
+            using (Phone phone = app.ConnectUsb())
+            {
+                phone.Type("warning wired");
+                PopWindow pop = app.Get<PopWindow>("popWindow");
+                TestEnvironment.WaitUntil(() => app.Ui(() => pop.Visible), "pop window");
+                Assert.Equal(ResourceCluture.GetString("wireled_warning_title"), app.Ui(() => TestEnvironment.Field<Label>(pop, "noticeTitle").Text));
+            }
+            app.WaitDisconnected();
+        }
+    }
+}
