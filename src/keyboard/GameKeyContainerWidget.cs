@@ -156,6 +156,8 @@ namespace SmartCastStudio.velvilix.keyboard
         internal void toGameMode()
         {
             mode = KeyboardManager.Mode.MODE_GAME;
+            // The overlay showing under a resting cursor is no mouse move.
+            mLastMouse = Control.MousePosition;
             mFrameLayout.toGameMode();
             closeSetting();
             // Keys must reach this window, not a button of the hidden panel.

@@ -28,7 +28,7 @@ namespace SmartCastStudio.Tests
             Directory.CreateDirectory(Temp);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
             Environment.SetEnvironmentVariable("SMARTCAST_ADB_DIR", Path.Combine(Temp, "adb"));
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            string dir = Path.GetDirectoryName(typeof(TestEnvironment).Assembly.Location);
             while (!File.Exists(Path.Combine(dir, "SmartCastStudio.csproj")))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));

@@ -1,0 +1,166 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json.Nodes;
+using System.Windows.Forms;
+using SmartCastStudio.velvilix.commonutil;
+using SmartCastStudio.velvilix.mainwindow;
+using SmartCastStudio.velvilix.other;
+using SmartCastStudio.velvilix.renderwindow;
+using SmartCastStudio.velvilix.rmevent;
+using SmartCastStudio.velvilix.settingwindow;
+using Xunit;
+
+namespace SmartCastStudio.Tests
+{
+    /// <summary>
+    /// With a USB phone stand-in connected: the video, recording, and control of the phone.
+    /// </summary>
+    [Collection("app")]
+    public class MirrorTests : IDisposable
+    {
+        private class FpsProbe : FPSCounter.FPSCounterCallBack
+        {
+            public volatile int rendered;
+
+            public void onFPSCallBack(int renderFPS, int skipFPS)
+            {
+                rendered = renderFPS;
+            }
+        }
+
+        private readonly AppFixture app;
+        private readonly Phone phone;
+
+        public MirrorTests(AppFixture app)
+        {
+            this.app = app;
+            phone = app.ConnectUsb();
+        }
+
+        public void Dispose()
+        {
+            phone.Dispose();
+            app.WaitDisconnected();
+        }
+
+        private void raise(string eventName, params object[] args)
+        {
+            VideoRender render = app.Get<VideoRender>("videoRender");
+            ((Delegate)typeof(VideoRender).GetField(eventName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(render)).DynamicInvoke(args);
+        }
+
+        private void waitReceived(string type, int count)
+        {
+            TestEnvironment.WaitUntil(() => phone.Received(type).Length >= count, count + " " + type + " messages");
+        }
+
+        [Fact]
+        public void FramesAreDecodedAndDrawnInTheRenderWindowEmbeddedInTheVideoArea()
+        {
+            FpsProbe probe = new FpsProbe();
+            app.Get<FPSCounter>("fpsCounter").registerFPSCallBack(probe);
+            TestEnvironment.WaitUntil(() => probe.rendered >= 10, "frames drawn");
+            VideoContainer video = app.Get<VideoContainer>("videoContainer");
+            TestEnvironment.WaitUntil(() => app.Ui(() => TestEnvironment.Field<bool>(video, "embedded")), "render window embedded");
+            Assert.Equal(SetWindow.intPtr, WindowUtils.FindWindow(null, VideoRender.Title));
+        }
+
+        [Fact]
+        public void RecordingWritesTheShownVideoToAnH264FileInTheRecordFolder()
+        {
+            FpsProbe probe = new FpsProbe();
+            app.Get<FPSCounter>("fpsCounter").registerFPSCallBack(probe);
+            TestEnvironment.WaitUntil(() => probe.rendered >= 10, "frames drawn");
+            app.Ui(() => app.Main.videoRecord_Click(null, null));
+            Assert.True(SettingConfig.isRecoding());
+            System.Threading.Thread.Sleep(3000);
+            app.Ui(() => app.Main.videoRecord_Click(null, null));
+            Assert.False(SettingConfig.isRecoding());
+
+            string file = Directory.GetFiles(app.RecordPath, "*.h264").OrderBy(File.GetLastWriteTime).Last();
+            ProcessStartInfo info = new ProcessStartInfo("ffprobe", "-v error -count_frames -select_streams v:0 -show_entries stream=codec_name,nb_read_frames -of csv=p=0 \"" + file + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            string[] probeOut = Process.Start(info).StandardOutput.ReadToEnd().Trim().Split(',');
+            Assert.Equal("h264", probeOut[0]);
+            Assert.InRange(int.Parse(probeOut[1]), 45, 100);
+        }
+
+        [Fact]
+        public void NavigationButtonsSendTheirKeysAndTellTheEventBusWatchers()
+        {
+            int homes = 0;
+            HomeClick watcher = new HomeClick(() => homes++);
+            EventBus.instance.add(watcher);
+            Panel bar = app.Get<Panel>("bottomBar");
+            foreach (string name in new[] { "Back", "Home", "Recent" })
+            {
+                app.Ui(() => bar.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>().Single(b => b.Text == name).PerformClick());
+            }
+            EventBus.instance.remove(watcher);
+            Assert.Equal(1, homes);
+            waitReceived("key", 6);
+            Assert.Equal(new[] { "0:4", "1:4", "0:3", "1:3", "0:187", "1:187" },
+                phone.Received("key").Select(k => k["action"] + ":" + k["keycode"]));
+        }
+
+        [Fact]
+        public void KeysTypedOnTheMirrorReachThePhoneAsAndroidKeysWithMetaState()
+        {
+            foreach (Keys key in new[] { Keys.A | Keys.Shift, Keys.B, Keys.D1, Keys.F5 })
+            {
+                raise("KeyEvent", new KeyEventArgs(key), true);
+                raise("KeyEvent", new KeyEventArgs(key), false);
+            }
+            waitReceived("key", 6);
+            Assert.Equal(new[] { "0:29:1", "1:29:1", "0:30:0", "1:30:0", "0:8:0", "1:8:0" },
+                phone.Received("key").Select(k => k["action"] + ":" + k["keycode"] + ":" + k["metastate"]));
+        }
+
+        [Fact]
+        public void TapAndDragOnTheVideoBecomeTouchesAtThePhonesPixels()
+        {
+            raise("TouchEvent", 0, 0.5f, 0.5f);
+            raise("TouchEvent", 2, 0.25f, 0.75f);
+            raise("TouchEvent", 1, 0.25f, 0.75f);
+            waitReceived("touch", 3);
+            Assert.Equal(new[] { "0:270:480", "2:135:720", "1:135:720" },
+                phone.Received("touch").Select(t => t["action"] + ":" + t["x"] + ":" + t["y"]));
+        }
+
+        [Fact]
+        public void ScreenDimButtonTurnsThePhoneScreenOffAndOnAndItsTextFollows()
+        {
+            Button button = app.Get<Button>("screenDimButton");
+            app.Ui(() => button.PerformClick());
+            TestEnvironment.WaitUntil(() => app.Ui(() => button.Text) == ResourceCluture.GetString("screendim_on"), "screen off reported");
+            Assert.True(SettingConfig.isScreenDimOff());
+            app.Ui(() => button.PerformClick());
+            TestEnvironment.WaitUntil(() => app.Ui(() => button.Text) == ResourceCluture.GetString("screendim_off"), "screen on reported");
+            Assert.Equal(new[] { true, false }, phone.Received("screen").Select(s => (bool)s["off"]));
+        }
+
+        [Fact]
+        public void OptionsChangedOnTheSettingsPagesAreSentToThePhone()
+        {
+            GalbevoSetting settings = app.Get<GalbevoSetting>("galbevoSetting");
+            app.Ui(() =>
+            {
+                TestEnvironment.Call(TestEnvironment.Field<NormalSetting>(settings, "mNormalSetting"), "on_lowerQua_clicked", null, null);
+                TestEnvironment.Call(TestEnvironment.Field<NormalSetting>(settings, "mNormalSetting"), "privacyMode_clicked", null, null);
+                GalbeVoLibSetting lib = TestEnvironment.Field<GalbeVoLibSetting>(settings, "mGalbeVoLibSetting");
+                TestEnvironment.Field<CheckBox>(lib, "ancherModeCheckBox").Checked = true;
+                TestEnvironment.Call(lib, "ancherModeCheckBox_clicked", null, null);
+            });
+            waitReceived("setting", 3);
+            Assert.Equal(new[] { "quality=1", "privacy=false", "expanding=true" },
+                phone.Received("setting").Select(s => s["name"] + "=" + s["value"].ToJsonString()));
+            SettingConfig.setExpanding(false);
+        }
+    }
+}
