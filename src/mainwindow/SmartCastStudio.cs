@@ -60,7 +60,7 @@ namespace SmartCastStudio.velvilix.mainwindow
             revertControll = deviceManager.revertControll;
             InitializeComponent();
 
-            settingVerticalPanel = new SettingVerticalPanel(this);
+            settingVerticalPanel = new SettingVerticalPanel(this) { ShowInTaskbar = false };
             maxTopToolBar = new MaxTopToolBar(this);
             maxBotomToolBar = new MaxBotomToolBar(this);
             galbevoSetting = new GalbevoSetting();
@@ -88,7 +88,11 @@ namespace SmartCastStudio.velvilix.mainwindow
             Resize += SmartCastStudio_Resize;
             KeyDown += (sender, e) => videoContainer.sendKey(e, true);
             KeyUp += (sender, e) => videoContainer.sendKey(e, false);
-            FormClosing += (sender, e) => deviceManager.stop();
+            FormClosing += (sender, e) =>
+            {
+                deviceManager.stop();
+                videoRender?.stop();
+            };
         }
 
         private void SmartCastStudio_Load(object sender, EventArgs e)
@@ -162,7 +166,7 @@ namespace SmartCastStudio.velvilix.mainwindow
             {
                 IS_WIRELESS = false;
                 isConnected = false;
-                videoContainer.detachRender();
+                videoContainer.showRender(false);
                 videoContainer.releaseScript();
                 updateFpsLabel();
                 if (SettingConfig.isRecoding())
@@ -220,11 +224,17 @@ namespace SmartCastStudio.velvilix.mainwindow
         #endregion
 
         #region 视频
+        /// <summary>
+        /// One render window serves the program's whole run; each connection gets a new decoder.
+        /// </summary>
         private unsafe void startVideo()
         {
-            videoRender = new VideoRender(fpsCounter);
+            if (videoRender == null)
+            {
+                videoRender = new VideoRender(fpsCounter);
+                videoRender.start();
+            }
             videoDecoder = new VideoDecoder(onFrame);
-            videoRender.start();
             fpsCounter.start();
         }
 
@@ -245,8 +255,6 @@ namespace SmartCastStudio.velvilix.mainwindow
         private void stopVideo()
         {
             fpsCounter.stop();
-            videoRender?.stop();
-            videoRender = null;
             videoDecoder?.Dispose();
             videoDecoder = null;
         }
@@ -257,7 +265,9 @@ namespace SmartCastStudio.velvilix.mainwindow
             {
                 if (fpsLabel == null)
                 {
-                    fpsLabel = new FPSLabel();
+                    // Set before the window exists: under Mono, FPSLabel_Load changing it rebuilds
+                    // the window and leaves the first one on screen.
+                    fpsLabel = new FPSLabel { ShowInTaskbar = false };
                     fpsLabel.Owner = videoContainer.ensureGameKeyContainerWidget();
                     fpsLabel.SetRoundBackground(Color.Gray);
                     fpsCounter.registerFPSCallBack(fpsLabel);
@@ -337,7 +347,7 @@ namespace SmartCastStudio.velvilix.mainwindow
         private void updateScreenDimButton()
         {
             bool off = SettingConfig.isScreenDimOff();
-            screenDimButton.Image = off ? Resources.screendim_on : Resources.screendim_off;
+            screenDimButton.Image = new Bitmap(off ? Resources.screendim_on : Resources.screendim_off, 16, 16);
             screenDimButton.Text = ResourceCluture.GetString(off ? "screendim_on" : "screendim_off");
             maxBotomToolBar.updateAODSetting();
         }

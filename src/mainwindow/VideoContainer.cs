@@ -22,6 +22,7 @@ namespace SmartCastStudio.velvilix.mainwindow
 
         private VideoRender videoRender;
         private bool embedded;
+        private bool shown;
 
         public VideoContainer(SmartCastStudio mainWindow, RevertControll revertControll)
         {
@@ -34,12 +35,18 @@ namespace SmartCastStudio.velvilix.mainwindow
         }
 
         /// <summary>
-        /// Starts showing a render window: embedded in this panel when the single-window setting is
-        /// on, else left as a window of its own.
+        /// Takes the program's render window: embedded in this panel when the single-window setting
+        /// is on, else left as a window of its own. Taken again, it is shown again.
         /// </summary>
         public void attachRender(VideoRender render)
         {
+            if (videoRender == render)
+            {
+                showRender(true);
+                return;
+            }
             videoRender = render;
+            shown = true;
             render.TouchEvent += (action, fx, fy) => sendTouch(action, 0, fx, fy);
             render.KeyEvent += sendKey;
             new Thread(() =>
@@ -51,10 +58,24 @@ namespace SmartCastStudio.velvilix.mainwindow
             }) { IsBackground = true }.Start();
         }
 
-        public void detachRender()
+        /// <summary>
+        /// Shows the render window while a phone is connected and hides it otherwise.
+        /// </summary>
+        public void showRender(bool show)
         {
-            videoRender = null;
-            embedded = false;
+            shown = show;
+            if (!show)
+            {
+                WindowUtils.ShowWindow(SetWindow.intPtr, 0);
+            }
+            else if (embedded)
+            {
+                SetWindow.ResizeWindow();
+            }
+            else
+            {
+                WindowUtils.ShowWindow(SetWindow.intPtr, 9);
+            }
         }
 
         /// <summary>
@@ -80,7 +101,7 @@ namespace SmartCastStudio.velvilix.mainwindow
 
         private void VideoContainer_Resize(object sender, EventArgs e)
         {
-            if (embedded)
+            if (embedded && shown)
             {
                 SetWindow.ResizeWindow();
             }
