@@ -69,6 +69,29 @@ namespace SmartCastStudio.Tests
         }
 
         [Fact]
+        public void FpsLabelOverTheVideoShowsTheFrameRateWhileShowFpsIsOn()
+        {
+            FPSLabel label = null;
+            NormalSetting normal = app.Ui(() => TestEnvironment.Field<NormalSetting>(app.Get<GalbevoSetting>("galbevoSetting"), "mNormalSetting"));
+            foreach (bool on in new[] { true, false })
+            {
+                app.Ui(() =>
+                {
+                    TestEnvironment.Field<CheckBox>(normal, "showComputeFPS").Checked = on;
+                    TestEnvironment.Call(normal, "showComputeFPS_clicked", null, null);
+                    label = app.Get<FPSLabel>("fpsLabel");
+                });
+                if (on)
+                {
+                    Label text = TestEnvironment.Field<Label>(label, "labelFPS");
+                    TestEnvironment.WaitUntil(() => app.Ui(() => label.Visible && text.Text.Split('\n')[0] is string fps && int.TryParse(fps, out int n) && n >= 10), "frame rate shown");
+                    Assert.Equal(app.Ui(() => app.Get<VideoContainer>("videoContainer").videoScreenRect().Location), app.Ui(() => label.Location));
+                }
+            }
+            Assert.False(app.Ui(() => label.Visible));
+        }
+
+        [Fact]
         public void RecordingWritesTheShownVideoToAnH264FileInTheRecordFolder()
         {
             FpsProbe probe = new FpsProbe();
