@@ -10,7 +10,8 @@ namespace SmartCastStudio.velvilix.connectpanel
     {
         /// <summary>
         /// "NULL" means idle, and "show" or "close" means a slide is running. showWin and closeWin
-        /// act only while idle, so a request made during a slide is dropped.
+        /// act only while idle and the worker of the last slide has ended, so a request made during
+        /// a slide is dropped.
         /// </summary>
         private string status = "NULL";
         private bool isExpand;
@@ -43,7 +44,7 @@ namespace SmartCastStudio.velvilix.connectpanel
 
         public void showWin()
         {
-            if ((this.status == "NULL"))
+            if ((this.status == "NULL") && !this.BackgroundWorker1.IsBusy)
             {
                 if (expandCallBacks.Count > 0)
                 {
@@ -68,7 +69,7 @@ namespace SmartCastStudio.velvilix.connectpanel
 
         public void closeWin()
         {
-            if ((this.status == "NULL"))
+            if ((this.status == "NULL") && !this.BackgroundWorker1.IsBusy)
             {
                 if (expandCallBacks.Count > 0)
                 {

@@ -56,6 +56,14 @@ namespace SmartCastStudio.velvilix.devicemanager
             disconnect();
         }
 
+        /// <summary>
+        /// Connects the USB phone that adb lists, even with auto-connect off.
+        /// </summary>
+        public void connectUsb()
+        {
+            usbDeviceWatcher.connectRequested = true;
+        }
+
         public bool isConnected()
         {
             return connection != null;

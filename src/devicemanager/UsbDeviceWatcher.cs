@@ -8,7 +8,8 @@ namespace SmartCastStudio.velvilix.devicemanager
 {
     /// <summary>
     /// Asks adb (the adbPath setting) every 2 s for attached phones. A phone not connected yet gets
-    /// its port forwarded to usbLocalPort and is connected to.
+    /// its port forwarded to usbLocalPort and is connected to, by itself when the auto-connect
+    /// setting is on, else once the user asks (connectRequested).
     /// </summary>
     public class UsbDeviceWatcher
     {
@@ -19,6 +20,8 @@ namespace SmartCastStudio.velvilix.devicemanager
         private readonly Action<TcpClient> onConnect;
         private System.Threading.Timer timer;
         private int busy;
+
+        public bool connectRequested { get; set; }
 
         /// <param name="onState">the USB title to show: the phone found, or empty for none</param>
         public UsbDeviceWatcher(Func<bool> isConnected, Action<string> onState, Action<TcpClient> onConnect)
@@ -67,6 +70,11 @@ namespace SmartCastStudio.velvilix.devicemanager
                     return;
                 }
                 onState(serials[0]);
+                if (!SettingConfig.isAutoConnected() && !connectRequested)
+                {
+                    return;
+                }
+                connectRequested = false;
                 int localPort = SettingConfig.get("usbLocalPort", 40012);
                 adb("-s " + serials[0] + " forward tcp:" + localPort + " tcp:" + PHONE_PORT);
                 onConnect(new TcpClient("127.0.0.1", localPort));

@@ -117,7 +117,7 @@ namespace SmartCastStudio.velvilix.mainwindow
         #region 连接面板回调
         public void beginExpand()
         {
-            LoggerUtils.Debug("connect panel expanding");
+            connectPanel.Show();
         }
 
         public void onExpand()
@@ -130,9 +130,12 @@ namespace SmartCastStudio.velvilix.mainwindow
             LoggerUtils.Debug("connect panel closing");
         }
 
+        /// <summary>
+        /// Hidden once out of sight, so a wider window (fullscreen) does not show it.
+        /// </summary>
         public void onUnExpand()
         {
-            LoggerUtils.Debug("connect panel closed");
+            connectPanel.Hide();
         }
         #endregion
 
@@ -515,10 +518,13 @@ namespace SmartCastStudio.velvilix.mainwindow
                     videoContainer.applyKeyboardAlpha();
                     break;
                 case SettingBaseForm.SettingType.TYPE_SINGLE_MODE:
-                    // A change made while connected puts the running render window in or out of
-                    // this window.
-                    SettingConfig.setClosing(false);
-                    videoContainer.applySingleWindow();
+                    // Changed while connected, it takes effect on reconnecting: the connection is
+                    // closed (a USB phone comes back by itself) and the next one places the video.
+                    if (SettingConfig.isClosing())
+                    {
+                        SettingConfig.setClosing(false);
+                        deviceManager.disconnect();
+                    }
                     break;
             }
         }
@@ -554,7 +560,11 @@ namespace SmartCastStudio.velvilix.mainwindow
             bottomBar.Controls.Add(right);
 
             connectSwitchPanel = new FlowLayoutPanel { Location = new Point(20, 20), Size = new Size(260, 40), BackColor = Color.Transparent };
-            connectSwitchPanel.Controls.Add(barButton("USB", Resources.usbConnected, (s, e) => showConnectPanel(Utils.ConnectDeviceType.TYPE_WIRED_DEVICE)));
+            connectSwitchPanel.Controls.Add(barButton("USB", Resources.usbConnected, (s, e) =>
+            {
+                deviceManager.connectUsb();
+                showConnectPanel(Utils.ConnectDeviceType.TYPE_WIRED_DEVICE);
+            }));
             connectSwitchPanel.Controls.Add(barButton("Wireless", Resources.scale_window, (s, e) => showConnectPanel(Utils.ConnectDeviceType.TYPE_WIRELESS_DEVICE)));
 
             Controls.Add(connectSwitchPanel);

@@ -36,12 +36,14 @@ namespace SmartCastStudio.velvilix.mainwindow
 
         /// <summary>
         /// Takes the program's render window: embedded in this panel when the single-window setting
-        /// is on, else left as a window of its own. Taken again, it is shown again.
+        /// is on, else left as a window of its own. Taken again on a new connection, it follows the
+        /// setting again and is shown.
         /// </summary>
         public void attachRender(VideoRender render)
         {
             if (videoRender == render)
             {
+                applySingleWindow();
                 showRender(true);
                 return;
             }
@@ -103,7 +105,8 @@ namespace SmartCastStudio.velvilix.mainwindow
         {
             if (embedded && shown)
             {
-                SetWindow.ResizeWindow();
+                // After Mono has resized this panel's X window, which the render window fills.
+                BeginInvoke(new MethodInvoker(SetWindow.ResizeWindow));
             }
             onVideoBoundsChanged();
         }

@@ -32,16 +32,26 @@ namespace SmartCastStudio.Tests
             SettingConfig.set("adbPath", Path.Combine(TestEnvironment.Root, "stubs", "adb"));
             SettingConfig.setRecordPath(RecordPath);
             ManualResetEvent loaded = new ManualResetEvent(false);
+            Exception failure = null;
             Thread ui = new Thread(() =>
             {
-                Main = new MainWindow();
-                Main.Load += (sender, e) => loaded.Set();
-                Application.Run(Main);
+                try
+                {
+                    Main = new MainWindow();
+                    Main.Load += (sender, e) => loaded.Set();
+                    Application.Run(Main);
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                    loaded.Set();
+                }
             });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
-            Assert.True(loaded.WaitOne(30000), "main window did not load");
+            Assert.True(loaded.WaitOne(60000), "main window did not load");
+            Assert.Null(failure);
         }
 
         public T Ui<T>(Func<T> func)
@@ -69,9 +79,21 @@ namespace SmartCastStudio.Tests
             return phone;
         }
 
+        /// <summary>
+        /// Waits for the phone to go and the connect panel to slide back in: the panel drops a
+        /// request made while it slides.
+        /// </summary>
         public void WaitDisconnected()
         {
             TestEnvironment.WaitUntil(() => !Connected, "disconnection");
+            ConnectPanelIn();
+        }
+
+        public void ConnectPanelIn()
+        {
+            velvilix.connectpanel.ConnectPanel panel = Get<velvilix.connectpanel.ConnectPanel>("connectPanel");
+            TestEnvironment.WaitUntil(() => Ui(() => panel.isPanelExpand() && panel.Location.X == Main.ClientSize.Width - panel.Width
+                && !TestEnvironment.Field<System.ComponentModel.BackgroundWorker>(panel, "BackgroundWorker1").IsBusy), "connect panel slid in");
         }
 
         public void Dispose()

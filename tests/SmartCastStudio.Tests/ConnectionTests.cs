@@ -25,7 +25,7 @@ namespace SmartCastStudio.Tests
         [Fact]
         public void StartShowsTheUsbConnectPanelOverTheVideo()
         {
-            TestEnvironment.WaitUntil(() => app.Ui(() => connectPanel.isPanelExpand() && connectPanel.Location.X == app.Main.ClientSize.Width - connectPanel.Width), "connect panel slid in");
+            app.ConnectPanelIn();
             Assert.True(app.Ui(() => connectPanel.Visible && connectPanel.Controls.Find("connectTypeText", true).Single().Text.Contains("USB")));
         }
 
@@ -51,7 +51,6 @@ namespace SmartCastStudio.Tests
                 Assert.True(normal.isConnected && normal.m_isWireless);
             }
             app.WaitDisconnected();
-            TestEnvironment.WaitUntil(() => app.Ui(() => connectPanel.isPanelExpand()), "connect panel back");
         }
 
         [Fact]
@@ -95,6 +94,53 @@ namespace SmartCastStudio.Tests
                 PopWindow pop = app.Get<PopWindow>("popWindow");
                 TestEnvironment.WaitUntil(() => app.Ui(() => pop.Visible), "pop window");
                 Assert.Equal(ResourceCluture.GetString("wireled_warning_title"), app.Ui(() => TestEnvironment.Field<Label>(pop, "noticeTitle").Text));
+            }
+            app.WaitDisconnected();
+        }
+    
+        [Fact]
+        public void WithAutoConnectOffAUsbPhoneIsOnlyShownUntilTheUsbButtonIsPressed()
+        {
+            SettingConfig.setAutoConnected(false);
+            try
+            {
+                using (Phone phone = new Phone("--usb --discover-port 0"))
+                {
+                    TestEnvironment.WaitUntil(() => app.Ui(() => connectPanel.Controls.Find("connectTypeTitle", true).Single().Text.Contains("STANDIN01")), "phone shown");
+                    System.Threading.Thread.Sleep(2500);
+                    Assert.False(app.Connected);
+                    Panel switchPanel = app.Get<Panel>("connectSwitchPanel");
+                    app.Ui(() => switchPanel.Controls.OfType<Button>().Single(b => b.Text == "USB").PerformClick());
+                    TestEnvironment.WaitUntil(() => app.Connected, "USB connection");
+                }
+                app.WaitDisconnected();
+            }
+            finally
+            {
+                SettingConfig.setAutoConnected(true);
+            }
+        }
+
+        [Fact]
+        public void SingleWindowChangeWhileConnectedReconnectsAndPlacesTheVideoAnew()
+        {
+            using (Phone phone = app.ConnectUsb())
+            {
+                VideoContainer video = app.Get<VideoContainer>("videoContainer");
+                NormalSetting normal = app.Ui(() => TestEnvironment.Field<NormalSetting>(app.Get<GalbevoSetting>("galbevoSetting"), "mNormalSetting"));
+                foreach (bool single in new[] { false, true })
+                {
+                    int connections = phone.Lines().Count(l => l.StartsWith("CONNECTED"));
+                    app.Ui(() =>
+                    {
+                        TestEnvironment.Field<CheckBox>(normal, "singleWindow").Checked = single;
+                        TestEnvironment.Call(normal, "singleWindow_clicked", null, null);
+                        TestEnvironment.Field<NRoundButton>(normal.mAlartDialog, "confirmButton").PerformClick();
+                    });
+                    Assert.Equal(single, SettingConfig.singleWindow());
+                    TestEnvironment.WaitUntil(() => phone.Lines().Count(l => l.StartsWith("CONNECTED")) > connections, "reconnection");
+                    TestEnvironment.WaitUntil(() => app.Connected && app.Ui(() => TestEnvironment.Field<bool>(video, "embedded")) == single, "video placed");
+                }
             }
             app.WaitDisconnected();
         }
