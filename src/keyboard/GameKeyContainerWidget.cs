@@ -8,6 +8,7 @@ using SmartCastStudio.velvilix.devicemanager.revertcontroll.keymap;
 using SmartCastStudio.velvilix.keyboard.keyui;
 using SmartCastStudio.velvilix.keyboardmanager;
 using SmartCastStudio.velvilix.mainwindow;
+using SmartCastStudio.velvilix.rmevent;
 
 namespace SmartCastStudio.velvilix.keyboard
 {
@@ -44,6 +45,9 @@ namespace SmartCastStudio.velvilix.keyboard
         private PointF mMousePos;
         private Point mLastMouse;
         private Timer mMouseStopTimer;
+
+        // While the overlay shows, the navigation and setting buttons close its setting panel.
+        private object[] mEventWatchers;
 
         public GameKeyContainerWidget(VideoContainer videoContainer)
         {
@@ -90,6 +94,19 @@ namespace SmartCastStudio.velvilix.keyboard
                 {
                     e.Cancel = true;
                     mVideoContainer.releaseScript();
+                }
+            };
+
+            mEventWatchers = new object[] { new HomeClick(closeSetting), new BackClick(closeSetting), new RecentClick(closeSetting), new SettingClick(closeSetting) };
+            this.VisibleChanged += (s, e) =>
+            {
+                foreach (object watcher in mEventWatchers)
+                {
+                    EventBus.instance.remove(watcher);
+                    if (Visible)
+                    {
+                        EventBus.instance.add(watcher);
+                    }
                 }
             };
 

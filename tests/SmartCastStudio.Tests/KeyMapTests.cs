@@ -59,6 +59,12 @@ namespace SmartCastStudio.Tests
             NFrameLayout layout = TestEnvironment.Field<NFrameLayout>(widget, "mFrameLayout");
             Assert.True(app.Ui(() => widget.Visible && widget.mode == KeyboardManager.Mode.MODE_EDIT));
             Assert.Equal(app.Ui(() => video.videoScreenRect()), app.Ui(() => widget.Bounds));
+            FlowLayoutPanel settingPanel = TestEnvironment.Field<FlowLayoutPanel>(widget, "mSettingPanel");
+            Panel bar = app.Get<Panel>("bottomBar");
+            app.Ui(() => bar.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>().Single(b => b.Text == "Home").PerformClick());
+            Assert.False(app.Ui(() => settingPanel.Visible));
+            app.Ui(() => app.Main.keyboardButton_Click(null, null));
+            Assert.True(app.Ui(() => settingPanel.Visible));
 
             app.Ui(() =>
             {
