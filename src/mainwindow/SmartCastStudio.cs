@@ -80,7 +80,6 @@ namespace SmartCastStudio.velvilix.mainwindow
             Controls.Add(connectPanel);
             connectPanel.initAnimationPara(ClientSize.Width, ClientSize.Width - connectPanel.Width);
             connectPanel.registerExpanCallBack(this);
-            connectPanel.Show();
             connectSwitchPanel.BringToFront();
 
             Load += SmartCastStudio_Load;
