@@ -91,11 +91,11 @@ namespace SmartCastStudio.velvilix.commonutil
         }
 
         /// <summary>
-        /// Hunting mode is for shooting games: those whose package the huntingGames setting lists.
+        /// Hunting mode is offered for the game in front.
         /// </summary>
         public static bool isShotterGame()
         {
-            return SettingConfig.getIsGame() && SettingConfig.get("huntingGames", "").Split(',').Contains(SettingConfig.getCurrentPackageName());
+            return SettingConfig.getIsGame();
         }
 
         #region 版本检查
