@@ -435,6 +435,17 @@ void main()
                 case Key.Left: return Keys.Left;
                 case Key.Right: return Keys.Right;
                 case Key.Space: return Keys.Space;
+                case Key.Comma: return Keys.Oemcomma;
+                case Key.Period: return Keys.OemPeriod;
+                case Key.Minus: return Keys.OemMinus;
+                case Key.Plus: return Keys.Oemplus;
+                case Key.BracketLeft: return Keys.OemOpenBrackets;
+                case Key.BracketRight: return Keys.OemCloseBrackets;
+                case Key.BackSlash: return Keys.OemPipe;
+                case Key.Slash: return Keys.OemQuestion;
+                case Key.Quote: return Keys.OemQuotes;
+                case Key.Semicolon: return Keys.OemSemicolon;
+                case Key.Tilde: return Keys.Oemtilde;
                 default: return Keys.None;
             }
         }
