@@ -169,7 +169,6 @@ namespace SmartCastStudio.velvilix.commonutil
         public static string getCurrentPackageName() { return currentPackageName; }
         public static bool getIsGame() { return isGame; }
         public static bool isScreenOff() { return phone("screenOff"); }
-        public static void setScreenOff(bool value) { phoneInfo["screenOff"] = value; }
         public static bool isSmallMirror() { return phone("smallMirror"); }
         public static string getUsbType() { return (string)phoneInfo["usbType"] ?? ""; }
         public static bool isSupportSuperFast() { return phone("superFast"); }
