@@ -124,9 +124,21 @@ namespace SmartCastStudio.velvilix.keyboard
             return button;
         }
 
+        /// <summary>
+        /// At the top, below the windows this one owns there (the FPS label), so that none of its
+        /// buttons lies under them.
+        /// </summary>
         private void placeSettingPanel()
         {
-            mSettingPanel.Location = new Point(Math.Max(0, (ClientSize.Width - mSettingPanel.Width) / 2), 8);
+            int top = 8;
+            foreach (Form owned in OwnedForms)
+            {
+                if (owned.Top < Top + top + mSettingPanel.Height)
+                {
+                    top = Math.Max(top, owned.Bottom - Top + 8);
+                }
+            }
+            mSettingPanel.Location = new Point(Math.Max(0, (ClientSize.Width - mSettingPanel.Width) / 2), top);
         }
 
         /// <summary>

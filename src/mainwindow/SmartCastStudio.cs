@@ -65,7 +65,7 @@ namespace SmartCastStudio.velvilix.mainwindow
             maxBotomToolBar = new MaxBotomToolBar(this);
             galbevoSetting = new GalbevoSetting();
             galbevoSetting.registerSettingValueCallBack(this);
-            popWindow = new PopWindow();
+            popWindow = new PopWindow { StartPosition = FormStartPosition.Manual };
 
             searchDevicePanel = new SearchDevicePanel();
             searchDevicePanel.TopLevel = false;
@@ -269,7 +269,9 @@ namespace SmartCastStudio.velvilix.mainwindow
                 {
                     // Set before the window exists: under Mono, FPSLabel_Load changing it rebuilds
                     // the window and leaves the first one on screen.
-                    fpsLabel = new FPSLabel { ShowInTaskbar = false };
+                    // On top: its owner, the key overlay, is hidden while no layout shows, and a
+                    // window manager then lays the main window over the label.
+                    fpsLabel = new FPSLabel { ShowInTaskbar = false, TopMost = true };
                     fpsLabel.Owner = videoContainer.ensureGameKeyContainerWidget();
                     fpsLabel.SetRoundBackground(Color.Gray);
                     fpsCounter.registerFPSCallBack(fpsLabel);
@@ -306,10 +308,12 @@ namespace SmartCastStudio.velvilix.mainwindow
             {
                 videoContainer.keyboardManager.Exit();
                 settingVerticalPanel.Hide();
+                fpsLabel?.Hide();
             }
             else if (lastWindowState == FormWindowState.Minimized)
             {
                 videoContainer.keyboardManager.Activite();
+                updateFpsLabel();
             }
             lastWindowState = WindowState;
         }
@@ -446,6 +450,8 @@ namespace SmartCastStudio.velvilix.mainwindow
                 normalBounds = Bounds;
                 bottomBar.Hide();
                 FormBorderStyle = FormBorderStyle.None;
+                // Mono leaves the fixed window's size hints in place: a window manager keeps to them.
+                MaximumSize = Screen.PrimaryScreen.Bounds.Size;
                 Bounds = Screen.PrimaryScreen.Bounds;
                 maxTopToolBar.Owner = this;
                 maxBotomToolBar.Owner = this;
@@ -457,6 +463,7 @@ namespace SmartCastStudio.velvilix.mainwindow
                 isMax = false;
                 maxTopToolBar.Hide();
                 maxBotomToolBar.Hide();
+                MaximumSize = Size.Empty;
                 FormBorderStyle = FormBorderStyle.FixedSingle;
                 Bounds = normalBounds;
                 bottomBar.Show();

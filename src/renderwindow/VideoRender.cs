@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
@@ -97,6 +98,12 @@ void main()
         private bool needRedraw = false;
         private int lastDrawTick;
         private bool leftButtonDown = false;
+        // Embedded, the window never gets the X focus, and OpenTK then releases every key it holds
+        // at the start of each ProcessEvents: those releases are dropped, and the modifiers are
+        // taken from the keys that the X events hold down.
+        private readonly HashSet<Key> openTKKeys = new HashSet<Key>();
+        private readonly HashSet<Key> unfocusedReleases = new HashSet<Key>();
+        private readonly HashSet<Key> keysDown = new HashSet<Key>();
 
         public VideoRender(FPSCounter fpsCounter)
         {
@@ -167,8 +174,10 @@ void main()
                 {
                     window.VSync = VSyncMode.Off;
                     window.Resize += (sender, e) => needRedraw = true;
-                    window.KeyDown += (sender, e) => onKey(e, true);
-                    window.KeyUp += (sender, e) => onKey(e, false);
+                    window.KeyDown += (sender, e) => onKey(e.Key, true);
+                    window.KeyUp += (sender, e) => onKey(e.Key, false);
+                    // Keys released past the window's edge never reach it.
+                    window.MouseLeave += (sender, e) => new List<Key>(keysDown).ForEach(key => onKey(key, false));
                     window.MouseDown += onMouseDown;
                     window.MouseUp += onMouseUp;
                     window.MouseMove += onMouseMove;
@@ -177,7 +186,10 @@ void main()
                     initGL();
                     while (running && window.Exists)
                     {
+                        if (!window.Focused)
+                            unfocusedReleases.UnionWith(openTKKeys);
                         window.ProcessEvents();
+                        unfocusedReleases.Clear();
                         if (!running || !window.Exists)
                             break;
                         renderFrame();
@@ -366,7 +378,8 @@ void main()
 
         private void onMouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (e.Button != MouseButton.Left)
+            // A press beside the picture is no touch; a drag begun on it keeps its touch.
+            if (e.Button != MouseButton.Left || !videoRect().Contains(e.X, e.Y))
                 return;
             leftButtonDown = true;
             fireTouch(0, e.X, e.Y);
@@ -396,16 +409,27 @@ void main()
             TouchEvent?.Invoke(action, fx, fy);
         }
 
-        private void onKey(KeyboardKeyEventArgs e, bool down)
+        private void onKey(Key key, bool down)
         {
-            Keys keys = toKeys(e.Key);
+            if (down)
+            {
+                openTKKeys.Add(key);
+                keysDown.Add(key);
+            }
+            else
+            {
+                openTKKeys.Remove(key);
+                if (unfocusedReleases.Remove(key) || !keysDown.Remove(key))
+                    return;
+            }
+            Keys keys = toKeys(key);
             if (keys == Keys.None)
                 return;
-            if (e.Shift)
+            if (keysDown.Contains(Key.ShiftLeft) || keysDown.Contains(Key.ShiftRight))
                 keys |= Keys.Shift;
-            if (e.Control)
+            if (keysDown.Contains(Key.ControlLeft) || keysDown.Contains(Key.ControlRight))
                 keys |= Keys.Control;
-            if (e.Alt)
+            if (keysDown.Contains(Key.AltLeft) || keysDown.Contains(Key.AltRight))
                 keys |= Keys.Alt;
             KeyEvent?.Invoke(new System.Windows.Forms.KeyEventArgs(keys), down);
         }

@@ -1,4 +1,6 @@
+using System.Drawing;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using SmartCastStudio.velvilix.commonui;
 using SmartCastStudio.velvilix.commonutil;
@@ -75,7 +77,15 @@ namespace SmartCastStudio.Tests
             {
                 Assert.False(MainWindow.IS_WIRELESS);
                 Assert.Equal("USB2.0", SettingConfig.getUsbType());
-                app.Ui(() => app.Main.maxButton_Click(null, null));
+                // Fullscreen, back, and fullscreen again: the size a window manager keeps the window
+                // to lets it take the whole screen.
+                foreach (int click in new[] { 1, 2, 3 })
+                {
+                    app.Ui(() => app.Main.maxButton_Click(null, null));
+                }
+                string hints = TestEnvironment.Run("xprop", "-id " + TestEnvironment.Run("xdotool", "search --name ^SmartCastStudio$").Trim() + " WM_NORMAL_HINTS");
+                Match maximum = Regex.Match(hints, @"maximum size: (\d+) by (\d+)");
+                Assert.True(maximum.Success && int.Parse(maximum.Groups[1].Value) >= Screen.PrimaryScreen.Bounds.Width && int.Parse(maximum.Groups[2].Value) >= Screen.PrimaryScreen.Bounds.Height, hints);
                 MaxTopToolBar top = app.Get<MaxTopToolBar>("maxTopToolBar");
                 Assert.True(app.Ui(() => top.Visible && app.Get<MaxBotomToolBar>("maxBotomToolBar").Visible));
                 Assert.True(app.Ui(() => top.Controls.Find("usbConnectPanel", true).Single().Visible));
@@ -94,6 +104,7 @@ namespace SmartCastStudio.Tests
                 PopWindow pop = app.Get<PopWindow>("popWindow");
                 TestEnvironment.WaitUntil(() => app.Ui(() => pop.Visible), "pop window");
                 Assert.Equal(ResourceCluture.GetString("wireled_warning_title"), app.Ui(() => TestEnvironment.Field<Label>(pop, "noticeTitle").Text));
+                Assert.Equal(app.Ui(() => new Point(app.Main.Right - pop.Width - 10, app.Main.Top + 40)), app.Ui(() => pop.Location));
             }
             app.WaitDisconnected();
         }

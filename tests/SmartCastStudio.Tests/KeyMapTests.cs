@@ -11,6 +11,7 @@ using SmartCastStudio.velvilix.keyboard;
 using SmartCastStudio.velvilix.keyboard.keyui;
 using SmartCastStudio.velvilix.keyboardmanager;
 using SmartCastStudio.velvilix.mainwindow;
+using SmartCastStudio.velvilix.settingwindow;
 using Xunit;
 
 namespace SmartCastStudio.Tests
@@ -54,12 +55,19 @@ namespace SmartCastStudio.Tests
         [Fact]
         public void EditorAddsDragsScalesRemovesAndSavesTheMarkersAsTheAppsDefault()
         {
+            SettingConfig.setShowFps(true);
+            app.Ui(() => app.Main.settingOptionChange(SettingBaseForm.SettingType.TYPE_FRAME_RATE));
             app.Ui(() => app.Main.keyboardButton_Click(null, null));
             GameKeyContainerWidget widget = app.Ui(() => video.GetGameKeyContainerWidget());
             NFrameLayout layout = TestEnvironment.Field<NFrameLayout>(widget, "mFrameLayout");
             Assert.True(app.Ui(() => widget.Visible && widget.mode == KeyboardManager.Mode.MODE_EDIT));
             Assert.Equal(app.Ui(() => video.videoScreenRect()), app.Ui(() => widget.Bounds));
             FlowLayoutPanel settingPanel = TestEnvironment.Field<FlowLayoutPanel>(widget, "mSettingPanel");
+            // The FPS label lies over the video's corner: no button of the editor lies under it.
+            Rectangle label = app.Ui(() => app.Get<Form>("fpsLabel").Bounds);
+            Assert.DoesNotContain(app.Ui(() => settingPanel.Controls.Cast<Control>().Select(b => b.RectangleToScreen(b.ClientRectangle)).ToArray()), label.IntersectsWith);
+            SettingConfig.setShowFps(false);
+            app.Ui(() => app.Main.settingOptionChange(SettingBaseForm.SettingType.TYPE_FRAME_RATE));
             Panel bar = app.Get<Panel>("bottomBar");
             app.Ui(() => bar.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>().Single(b => b.Text == "Home").PerformClick());
             Assert.False(app.Ui(() => settingPanel.Visible));

@@ -1,8 +1,9 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
+using System.Threading;
 using System.Text.Json.Nodes;
 using System.Windows.Forms;
 using SmartCastStudio.velvilix.commonutil;
@@ -44,12 +45,6 @@ namespace SmartCastStudio.Tests
         {
             phone.Dispose();
             app.WaitDisconnected();
-        }
-
-        private void raise(string eventName, params object[] args)
-        {
-            VideoRender render = app.Get<VideoRender>("videoRender");
-            ((Delegate)typeof(VideoRender).GetField(eventName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(render)).DynamicInvoke(args);
         }
 
         private void waitReceived(string type, int count)
@@ -132,28 +127,38 @@ namespace SmartCastStudio.Tests
                 phone.Received("key").Select(k => k["action"] + ":" + k["keycode"]));
         }
 
-        [Fact]
-        public void KeysTypedOnTheMirrorReachThePhoneAsAndroidKeysWithMetaState()
+        /// <summary>
+        /// The picture on the screen, once frames are drawn in the embedded render window.
+        /// </summary>
+        private Rectangle picture()
         {
-            foreach (Keys key in new[] { Keys.A | Keys.Shift, Keys.B, Keys.D1, Keys.F5 })
-            {
-                raise("KeyEvent", new KeyEventArgs(key), true);
-                raise("KeyEvent", new KeyEventArgs(key), false);
-            }
-            waitReceived("key", 6);
-            Assert.Equal(new[] { "0:29:1", "1:29:1", "0:30:0", "1:30:0", "0:8:0", "1:8:0" },
+            VideoContainer video = app.Get<VideoContainer>("videoContainer");
+            TestEnvironment.WaitUntil(() => app.Get<VideoRender>("videoRender").VideoSize.Width > 0 && app.Ui(() => TestEnvironment.Field<bool>(video, "embedded")), "video embedded");
+            Thread.Sleep(500);
+            return app.Ui(() => video.videoScreenRect());
+        }
+
+        [Fact]
+        public void KeysTypedOnTheMirrorReachThePhoneOnceDownAndUpWithTheModifiersHeld()
+        {
+            Rectangle rect = picture();
+            TestEnvironment.Run("xdotool", $"mousemove {rect.X + rect.Width / 2} {rect.Y + rect.Height / 2} click 1");
+            // Each key held a while, as a person types.
+            TestEnvironment.Run("xdotool", "keydown h sleep 0.1 keyup h keydown Shift_L sleep 0.1 key a sleep 0.1 keyup Shift_L"
+                + " keydown Control_L sleep 0.1 key c sleep 0.1 keyup Control_L sleep 0.5");
+            Assert.Equal(new[] { "0:36:0", "1:36:0", "0:29:1", "1:29:1", "0:31:4096", "1:31:4096" },
                 phone.Received("key").Select(k => k["action"] + ":" + k["keycode"] + ":" + k["metastate"]));
         }
 
         [Fact]
-        public void TapAndDragOnTheVideoBecomeTouchesAtThePhonesPixels()
+        public void PressBesideThePictureIsNoTouchAndADragFromItKeepsItsTouchAtTheEdge()
         {
-            raise("TouchEvent", 0, 0.5f, 0.5f);
-            raise("TouchEvent", 2, 0.25f, 0.75f);
-            raise("TouchEvent", 1, 0.25f, 0.75f);
-            waitReceived("touch", 3);
-            Assert.Equal(new[] { "0:270:480", "2:135:720", "1:135:720" },
-                phone.Received("touch").Select(t => t["action"] + ":" + t["x"] + ":" + t["y"]));
+            Rectangle rect = picture();
+            int y = rect.Y + rect.Height / 2;
+            TestEnvironment.Run("xdotool", $"mousemove {rect.X - 20} {y} click 1 mousemove {rect.X + rect.Width / 2} {y} mousedown 1"
+                + $" mousemove {rect.X - 20} {y} sleep 0.1 mouseup 1 sleep 0.5");
+            string[] touches = phone.Received("touch").Select(t => t["action"] + ":" + ((int)t["x"] == 0 ? "edge" : Math.Abs((int)t["x"] - 270) < 5 ? "middle" : t["x"].ToString()) + ":" + t["y"]).ToArray();
+            Assert.Equal(new[] { "0:middle:480", "2:edge:480", "1:edge:480" }, touches.Distinct());
         }
 
         [Fact]

@@ -49,6 +49,17 @@ namespace SmartCastStudio.Tests
             }
         }
 
+        /// <summary>
+        /// Runs a command of this machine (xdotool for real X input, xprop) and returns its output.
+        /// </summary>
+        public static string Run(string file, string arguments)
+        {
+            Process process = Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            return output;
+        }
+
         public static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(target);
