@@ -99,7 +99,7 @@ namespace SmartCastStudio.Tests
         public void Dispose()
         {
             Ui(() => Main.Close());
-            System.Diagnostics.Process.Start(Path.Combine(TestEnvironment.Root, "stubs", "adb"), "kill-server").WaitForExit();
+            TestEnvironment.Run(Path.Combine(TestEnvironment.Root, "stubs", "adb"), "kill-server");
         }
     }
 

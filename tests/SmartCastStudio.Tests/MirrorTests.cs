@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -99,12 +98,7 @@ namespace SmartCastStudio.Tests
             Assert.False(SettingConfig.isRecoding());
 
             string file = Directory.GetFiles(app.RecordPath, "*.h264").OrderBy(File.GetLastWriteTime).Last();
-            ProcessStartInfo info = new ProcessStartInfo("ffprobe", "-v error -count_frames -select_streams v:0 -show_entries stream=codec_name,nb_read_frames -of csv=p=0 \"" + file + "\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            };
-            string[] probeOut = Process.Start(info).StandardOutput.ReadToEnd().Trim().Split(',');
+            string[] probeOut = TestEnvironment.Run("ffprobe", "-v error -count_frames -select_streams v:0 -show_entries stream=codec_name,nb_read_frames -of csv=p=0 \"" + file + "\"").Trim().Split(',');
             Assert.Equal("h264", probeOut[0]);
             Assert.InRange(int.Parse(probeOut[1]), 45, 100);
         }
