@@ -51,6 +51,9 @@ namespace SmartCastStudio.velvilix.mainwindow
         private bool isMax;
         private Rectangle normalBounds;
         private FormWindowState lastWindowState = FormWindowState.Normal;
+        // A window manager still animating a restore (openbox's is 150 ms) misplaces the owned
+        // windows shown, moved or activated meanwhile, so they come back after this.
+        private readonly Timer restoreTimer = new Timer { Interval = 400 };
         private string usbSerial;
         private Utils.ConnectDeviceType connectDeviceType = Utils.ConnectDeviceType.TYPE_WIRED_DEVICE;
 
@@ -85,6 +88,13 @@ namespace SmartCastStudio.velvilix.mainwindow
             Load += SmartCastStudio_Load;
             LocationChanged += (sender, e) => onWindowMoved();
             Resize += SmartCastStudio_Resize;
+            restoreTimer.Tick += (sender, e) =>
+            {
+                restoreTimer.Stop();
+                onWindowMoved();
+                videoContainer.keyboardManager.Activite();
+                updateFpsLabel();
+            };
             KeyDown += (sender, e) => videoContainer.sendKey(e, true);
             KeyUp += (sender, e) => videoContainer.sendKey(e, false);
             FormClosing += (sender, e) =>
@@ -304,16 +314,17 @@ namespace SmartCastStudio.velvilix.mainwindow
             {
                 return;
             }
+            // The vertical panel is minimised with its owner: hiding it raises it (BringToFront in
+            // its OnVisibleChanged), which under a window manager restores the whole window.
             if (WindowState == FormWindowState.Minimized)
             {
+                restoreTimer.Stop();
                 videoContainer.keyboardManager.Exit();
-                settingVerticalPanel.Hide();
                 fpsLabel?.Hide();
             }
             else if (lastWindowState == FormWindowState.Minimized)
             {
-                videoContainer.keyboardManager.Activite();
-                updateFpsLabel();
+                restoreTimer.Start();
             }
             lastWindowState = WindowState;
         }

@@ -141,11 +141,23 @@ namespace SmartCastStudio.velvilix.mainwindow
             return RectangleToScreen(new Rectangle(location, size));
         }
 
+        /// <summary>
+        /// Brings the vertical panel up; the keys stay with the video, the key overlay when it
+        /// shows.
+        /// </summary>
         public void ActiviteVerticalPanel()
         {
             if (mainWindow.settingVerticalPanel.Visible)
             {
                 mainWindow.settingVerticalPanel.Activate();
+                if (gameKeyContainerWidget != null && gameKeyContainerWidget.Visible)
+                {
+                    gameKeyContainerWidget.Activate();
+                }
+                else
+                {
+                    mainWindow.Activate();
+                }
             }
         }
 

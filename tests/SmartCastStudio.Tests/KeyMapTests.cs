@@ -145,5 +145,35 @@ namespace SmartCastStudio.Tests
             Assert.True((int)look[1]["action"] == 2 && (int)look[1]["x"] > 324 && (int)look[1]["y"] == 288);
             Assert.Equal(1, (int)look[2]["action"]);
         }
+
+        [Fact]
+        public void AfterMinimiseAndRestoreTheLayoutAndTheVerticalPanelAreBackAndTheKeysDriveTheWheel()
+        {
+            KeyMap keyMap = new KeyMap();
+            keyMap.setSteerWheel(new PointF(0.2f, 0.8f), 0.1f);
+            keyMap.save(Game, "keyboard1");
+            app.Ui(() => video.keyboardManager.setDefaultKeyboard(Game, "keyboard1"));
+            phone.Type("package " + Game + " game");
+            TestEnvironment.WaitUntil(() => app.Ui(() => video.GetGameKeyContainerWidget()?.Visible == true), "layout loaded");
+            GameKeyContainerWidget widget = app.Ui(() => video.GetGameKeyContainerWidget());
+            Form panel = app.Ui(() => app.Main.settingVerticalPanel);
+            app.Ui(() => app.Main.settingMoreButton_Click(null, null));
+
+            // The window manager's part: it marks the window hidden, then shown again.
+            string window = TestEnvironment.Run("xdotool", "search --name ^SmartCastStudio$").Trim();
+            TestEnvironment.Run("xprop", "-id " + window + " -f _NET_WM_STATE 32a -set _NET_WM_STATE _NET_WM_STATE_HIDDEN");
+            TestEnvironment.WaitUntil(() => app.Ui(() => app.Main.WindowState == FormWindowState.Minimized && !widget.Visible), "minimised");
+            TestEnvironment.Run("xprop", "-id " + window + " -remove _NET_WM_STATE");
+            TestEnvironment.WaitUntil(() => app.Ui(() => widget.Visible), "layout back");
+            Assert.True(app.Ui(() => panel.Visible));
+            Assert.Equal(app.Ui(() => video.videoScreenRect()), app.Ui(() => widget.Bounds));
+
+            Rectangle rect = app.Ui(() => widget.Bounds);
+            TestEnvironment.Run("xdotool", $"mousemove {rect.X + rect.Width / 2} {rect.Y + 20} key w");
+            TestEnvironment.WaitUntil(() => phone.Received("touch").Length >= 3, "steer wheel touches");
+            Assert.All(phone.Received("touch"), t => Assert.Equal(1, (int)t["pointer"]));
+            Assert.Empty(phone.Received("key"));
+            app.Ui(() => app.Main.settingMoreButton_Click(null, null));
+        }
     }
 }
