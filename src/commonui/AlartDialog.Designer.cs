@@ -48,7 +48,6 @@ namespace SmartCastStudio.velvilix.commonui
             resources.ApplyResources(this.noticeTitle, "noticeTitle");
             this.noticeTitle.ForeColor = System.Drawing.Color.White;
             this.noticeTitle.Name = "noticeTitle";
-            this.noticeTitle.Click += new System.EventHandler(this.confirmButton_Click);
             this.noticeTitle.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Controll_MouseDown);
             // 
             // noticeContent

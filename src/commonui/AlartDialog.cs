@@ -109,9 +109,8 @@ namespace SmartCastStudio.velvilix.commonui
             {
                 noticePicture.Show();
                 contentPanel.Location = new Point( noticePicture.Width+noticePicture.Location.X, contentPanel.Location.Y);
-                // This resets the height to the default, which drops any height set by
-                // setNoticeAgain before it.
-                contentPanel.Size = new Size(contentDefaultWidth, contentDefaultHeight);
+                // The width goes back to the default; the height set by setNoticeAgain stays.
+                contentPanel.Size = new Size(contentDefaultWidth, contentPanel.Height);
             }
             else
             {
@@ -119,7 +118,7 @@ namespace SmartCastStudio.velvilix.commonui
                 contentPanel.Location = new Point(noticePicture.Location.X, contentPanel.Location.Y);
                 // With the icon hidden, the content moves to the icon's X and takes over its
                 // width.
-                contentPanel.Size = new Size(contentDefaultWidth+noticePicture.Width, contentDefaultHeight);
+                contentPanel.Size = new Size(contentDefaultWidth+noticePicture.Width, contentPanel.Height);
             }
         }
 
@@ -138,9 +137,9 @@ namespace SmartCastStudio.velvilix.commonui
         private void closeButton_Click(object sender, EventArgs e)
         {
 
-                if (postiveButtonClick != null)
+                if (negativeButtonClick != null)
                 {
-                    postiveButtonClick.onClick(false);
+                    negativeButtonClick.onClick(false);
                 }
 
             this.Hide();
@@ -171,9 +170,9 @@ namespace SmartCastStudio.velvilix.commonui
 
         private void cancelButton_Click(object sender, EventArgs e)
         {
-            if (postiveButtonClick != null)
+            if (negativeButtonClick != null)
             {
-                postiveButtonClick.onClick(false);
+                negativeButtonClick.onClick(false);
             }
             this.Hide();
         }

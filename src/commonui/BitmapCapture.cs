@@ -23,9 +23,8 @@ namespace SmartCastStudio.velvilix.commonui
             {
                 for (int j = 0; j < x; j++)
                 {
-                    Bitmap temp = new Bitmap(width, height);
                     Rectangle rectangle = new Rectangle(j * width, i * height, width, height);
-                    temp = original.Clone(rectangle, original.PixelFormat);
+                    Bitmap temp = original.Clone(rectangle, original.PixelFormat);
                     bitmaps[i, j] = temp;
                 }
 

@@ -84,6 +84,7 @@ namespace SmartCastStudio.velvilix.commonui
                     {
                         this.Value = _maxvalue;
                     }
+                    changeLocation();
                 }
             }
         }
@@ -105,6 +106,7 @@ namespace SmartCastStudio.velvilix.commonui
                     {
                         this.Value = _minvalue;
                     }
+                    changeLocation();
                 }
             }
         }
@@ -125,12 +127,13 @@ namespace SmartCastStudio.velvilix.commonui
                 {
                     value = MaxValue;
                 }
-                // The event fires only on a real change, after the clamp and after the repaint has
-                // been queued.
+                // The event fires only on a real change, after the clamp, the repaint has been
+                // queued and the knob moved.
                 if (this._value != value)
                 {
                     this._value = value;
                     this.Invalidate();
+                    changeLocation();
 
                     if (this.ValueChanged != null)
                     {
@@ -155,28 +158,31 @@ namespace SmartCastStudio.velvilix.commonui
             // MaxValue above MinValue.
             int k = (int)((1.0 * (Value - this.MinValue)) / (this.MaxValue - this.MinValue) * this.Width);
 
-            // At or below zero only the empty track is drawn. Otherwise the blue fill is drawn
-            // over it.
-            if (Value <= 0)
+            // At the minimum only the empty track is drawn. Otherwise the blue fill is drawn over
+            // it.
+            if (Value <= this.MinValue)
             {
                 Rectangle rectangle = e.ClipRectangle;
-                rectangle = new Rectangle(0, 0, 224, 10);
+                rectangle = new Rectangle(0, 0, this.Width, 10);
                 g.SmoothingMode = SmoothingMode.AntiAlias;
                 GraphicsPath shape2 = CreateRound(rectangle, 5);
-                g.FillPath(new SolidBrush(Color.FromArgb(35, 35, 35)), shape2);//底部滑条背景
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(35, 35, 35))) g.FillPath(brush, shape2);//底部滑条背景
+                shape2.Dispose();
             }
             else
             {
                 Rectangle rectangle = e.ClipRectangle;
-                rectangle = new Rectangle(0, 0, 224, 10);
+                rectangle = new Rectangle(0, 0, this.Width, 10);
                 g.SmoothingMode = SmoothingMode.AntiAlias;
                 GraphicsPath shape2 = CreateRound(rectangle, 5);
-                g.FillPath(new SolidBrush(Color.FromArgb(35, 35, 35)), shape2);//底部滑条背景
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(35, 35, 35))) g.FillPath(brush, shape2);//底部滑条背景
+                shape2.Dispose();
 
                 rectangle = new Rectangle(0, 0, k - 1, 10);
                 g.SmoothingMode = SmoothingMode.AntiAlias;
                 shape2 = CreateRound(rectangle, 5);
-                g.FillPath(new SolidBrush(Color.FromArgb(15, 135, 247)), shape2);//进度状态
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(15, 135, 247))) g.FillPath(brush, shape2);//进度状态
+                shape2.Dispose();
 
             }
             e.Graphics.DrawImage(bgimage, 0, 0);
@@ -253,9 +259,9 @@ namespace SmartCastStudio.velvilix.commonui
             {
                 const int WM_LBUTTONDOWN = 0x0201;
                 // Forwards a left press on the knob to the control itself so the drag logic runs.
-                // The point is packed with Y in the high word and X in the low word, so (5, 10)
-                // becomes 0x000A0005.
-                int lParam = (e.Y << 16) + e.X;
+                // The point, in the control's coordinates, is packed with Y in the high word and X
+                // in the low word, so (5, 10) becomes 0x000A0005.
+                int lParam = ((e.Y + sliderBar.Top) << 16) + e.X + sliderBar.Left;
                 WindowUtils.SendMessage(this.Handle, WM_LBUTTONDOWN, IntPtr.Zero, (IntPtr)lParam);
             }
         }

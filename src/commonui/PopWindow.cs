@@ -86,6 +86,10 @@ namespace SmartCastStudio.velvilix.commonui
             {
                 this.components.Dispose();
             }
+            if (disposing)
+            {
+                this.shouNoticeTimer.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -56,13 +56,13 @@ namespace SmartCastStudio.velvilix.commonutil
         AKEYCODE_DEL = 67,
         AKEYCODE_GRAVE = 68,
         AKEYCODE_MINUS = 69,
+        AKEYCODE_EQUALS = 70,
         AKEYCODE_LEFT_BRACKET = 71,
         AKEYCODE_RIGHT_BRACKET = 72,
         AKEYCODE_BACKSLASH = 73,
         AKEYCODE_SEMICOLON = 74,
         AKEYCODE_APOSTROPHE = 75,
         AKEYCODE_SLASH = 76,
-        AKEYCODE_PLUS = 81,
         AKEYCODE_PAGE_UP = 92,
         AKEYCODE_PAGE_DOWN = 93,
         AKEYCODE_ESCAPE = 111,
@@ -82,5 +82,6 @@ namespace SmartCastStudio.velvilix.commonutil
         AMETA_SHIFT_ON = 0x01,
         AMETA_ALT_ON = 0x02,
         AMETA_CTRL_ON = 0x1000,
+        AMETA_CAPS_LOCK_ON = 0x100000,
     }
 }

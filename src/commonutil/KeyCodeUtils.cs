@@ -193,7 +193,7 @@ namespace SmartCastStudio.velvilix.commonutil
                     androidKeycode = AndroidKeycode.AKEYCODE_MINUS;
                     break;
                 case Keys.Oemplus:
-                    androidKeycode = AndroidKeycode.AKEYCODE_PLUS;
+                    androidKeycode = AndroidKeycode.AKEYCODE_EQUALS;
                     break;
                 case Keys.OemOpenBrackets:
                     androidKeycode = AndroidKeycode.AKEYCODE_LEFT_BRACKET;
@@ -234,12 +234,17 @@ namespace SmartCastStudio.velvilix.commonutil
         public static AndroidMetastate convertMetastate(KeyEventArgs keys)
         {
             int num = 0;
-            // Caps Lock sets the same bit as Shift, so Shift with Caps Lock on still yields 1
-            // rather than cancelling. The lock state is read from the keyboard at call time, not
+            // Caps Lock has its own bit, so the phone capitalises letters only and Shift with Caps
+            // Lock on gives lower case. The lock state is read from the keyboard at call time, not
             // from the event.
-            if (keys.Shift || Control.IsKeyLocked(Keys.CapsLock))
+            if (keys.Shift)
             {
                 num |= 1;
+            }
+
+            if (Control.IsKeyLocked(Keys.CapsLock))
+            {
+                num |= 0x100000;
             }
 
             if (keys.Control == true)

@@ -136,8 +136,7 @@ namespace SmartCastStudio.velvilix.connectpanel
         }
 
 
-        private System.Windows.Forms.ListViewItem lvi = null;
-        private void updatListItem()
+        private void updatListItem(System.Windows.Forms.ListViewItem lvi)
         {
             if (lvi != null)
             {
@@ -146,15 +145,16 @@ namespace SmartCastStudio.velvilix.connectpanel
         }
 
         /// <summary>
-        /// Discovery callback. The item is built here and added to the list on the UI thread.
+        /// Discovery callback. The item is built here and handed to the UI thread, which adds it to
+        /// the list.
         /// </summary>
         public void newAccessPoint(string name, string deviceId)
         {
-            lvi = new System.Windows.Forms.ListViewItem();
+            System.Windows.Forms.ListViewItem lvi = new System.Windows.Forms.ListViewItem();
             lvi.ForeColor = System.Drawing.Color.White;
             lvi.Text = name;
             lvi.Tag = deviceId;
-            this.BeginInvoke(new MethodInvoker(updatListItem));
+            this.BeginInvoke(new Action<System.Windows.Forms.ListViewItem>(updatListItem), lvi);
         }
 
         public void newConnection(string name)

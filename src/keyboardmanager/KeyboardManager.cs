@@ -93,7 +93,7 @@ namespace SmartCastStudio.velvilix.keyboardmanager
             string config = File.ReadAllText(keyboardmap);
             // Malformed text throws here, and a root that is not an object throws in
             // EnumerateObject.
-            JsonDocument document = JsonDocument.Parse(config);
+            using JsonDocument document = JsonDocument.Parse(config);
             JsonElement root = document.RootElement;
             foreach (JsonProperty jsonElement in root.EnumerateObject())
             {

@@ -23,6 +23,10 @@ namespace SmartCastStudio.velvilix.mainwindow
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                recordingTimer.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -180,6 +180,7 @@ namespace SmartCastStudio.velvilix.mainwindow
 
 		protected override void OnVisibleChanged(EventArgs e)
 		{
+			base.OnVisibleChanged(e);
 			Size = bottomMenuPanel.Size;
 			Location = new Point(0, Utils.computerScreenSize().Height - bottomMenuPanel.Height);
 			if (this.Visible)
@@ -202,7 +203,12 @@ namespace SmartCastStudio.velvilix.mainwindow
 		#region 定时器设计
 		public void recordTimerEvent(Object sender, System.Timers.ElapsedEventArgs e)
 		{
-			isNormal = !isNormal;
+			// A tick already under way when the animation stops leaves the icon as stop set it.
+			lock (recordingTimer)
+			{
+				if (!recordingTimer.Enabled) return;
+				isNormal = !isNormal;
+			}
 			BeginInvoke((MethodInvoker)updatLoadingImage);
 		}
 
@@ -219,8 +225,11 @@ namespace SmartCastStudio.velvilix.mainwindow
 
 		public void stopVideoRecordAnimation()
 		{
-			isNormal = true;
-			recordingTimer.Stop();
+			lock (recordingTimer)
+			{
+				isNormal = true;
+				recordingTimer.Stop();
+			}
 			if (Visible)
 			{
 				BeginInvoke((MethodInvoker)updatLoadingImage);

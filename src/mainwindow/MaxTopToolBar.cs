@@ -125,6 +125,7 @@ namespace SmartCastStudio.velvilix.mainwindow
 
 		protected override void OnVisibleChanged(EventArgs e)
 		{
+			base.OnVisibleChanged(e);
 			Size = topManuPanel.Size;
 			Location = new Point(0, 0);
 		}

@@ -80,7 +80,12 @@ namespace SmartCastStudio.velvilix.mainwindow
 
 		public void recordTimerEvent(object sender, System.Timers.ElapsedEventArgs e)
 		{
-			isNormal = !isNormal;
+			// A tick already under way when the animation stops leaves the icon as stop set it.
+			lock (recordingTimer)
+			{
+				if (!recordingTimer.Enabled) return;
+				isNormal = !isNormal;
+			}
 			// Elapsed fires on a thread-pool thread, so the icon change is posted to the UI
 			// thread.
 			this.BeginInvoke((MethodInvoker)(updatLoadingImage));
@@ -98,8 +103,11 @@ namespace SmartCastStudio.velvilix.mainwindow
 
 		public void stopVideoRecordAnimation()
 		{
-			isNormal = true;
-			recordingTimer.Stop();
+			lock (recordingTimer)
+			{
+				isNormal = true;
+				recordingTimer.Stop();
+			}
 			// While hidden, OnVisibleChanged sets the icon on the next show.
 			if (Visible)
 			{

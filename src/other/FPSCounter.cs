@@ -51,12 +51,18 @@ namespace SmartCastStudio.velvilix.other
 
         public void addRenderedFrame()
         {
-            m_rendered++;
+            lock (fpsCoungterTimer)
+            {
+                m_rendered++;
+            }
         }
 
         public void addSkippedFrame()
         {
-            m_skipped++;
+            lock (fpsCoungterTimer)
+            {
+                m_skipped++;
+            }
         }
         private void updateFPS(int fps, int skip)
         {
@@ -75,9 +81,12 @@ namespace SmartCastStudio.velvilix.other
         /// </summary>
         public void timerEvent(Object sender, ElapsedEventArgs e)
         {
-            m_curRendered = m_rendered;
-            m_curSkipped = m_skipped;
-            resetCounter();
+            lock (fpsCoungterTimer)
+            {
+                m_curRendered = m_rendered;
+                m_curSkipped = m_skipped;
+                resetCounter();
+            }
             updateFPS(m_curRendered, m_curSkipped);
         }
 

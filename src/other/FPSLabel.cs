@@ -88,13 +88,19 @@ namespace SmartCastStudio.velvilix.other
             // The label and the form are each clipped to an ellipse of their own size. Both are
             // 60x60, so the overlay appears round.
             FormPath.AddEllipse(0, 0, labelFPS.Width, labelFPS.Height);
+            Region oldRegion = labelFPS.Region;
             labelFPS.Region = new Region(FormPath);
+            oldRegion?.Dispose();
+            FormPath.Dispose();
             labelFPS.BackColor = color;
 
             System.Drawing.Drawing2D.GraphicsPath FormPath1;
             FormPath1 = new System.Drawing.Drawing2D.GraphicsPath();
             FormPath1.AddEllipse(0, 0, Width, Height);
+            oldRegion = Region;
             Region = new Region(FormPath1);
+            oldRegion?.Dispose();
+            FormPath1.Dispose();
         }
 
         private void InitializeComponent()

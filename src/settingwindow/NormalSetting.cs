@@ -714,7 +714,6 @@ namespace SmartCastStudio.velvilix.settingwindow
             // value already stored returns before the time check, so it is never blocked and does
             // not restart the window. The stamp moves only when a change is applied: applied at
             // 10000, a click at 11200 is blocked (1200 < 1500), one at 11600 goes through.
-            TYPE = ClickType.CLICK_VIEW_HIGH_FPS;
             // The notify dialog is prepared only while connected. It is shown only when a change
             // is blocked.
             if (isConnected)

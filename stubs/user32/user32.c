@@ -152,9 +152,31 @@ int ReleaseCapture(void)
     return 1;
 }
 
-/* Mono's message queue cannot be reached from here, so messages are dropped and 0 returned. */
+/* Mono's message queue cannot be reached from here: a WM_LBUTTONDOWN goes to the window as an X
+ * button press at the point in lParam, which Mono turns into that message; others are dropped.
+ * Mono hands mouse events to the control that holds the capture, so a button release goes first
+ * and ends the capture of the control that was pressed, as the target takes it on Windows. */
+#define WM_LBUTTONDOWN 0x0201
 void *SendMessage(void *hWnd, int Msg, void *wParam, void *lParam)
 {
-    (void)hWnd; (void)Msg; (void)wParam; (void)lParam;
+    XEvent ev;
+    (void)wParam;
+    if (enter() && Msg == WM_LBUTTONDOWN) {
+        memset(&ev, 0, sizeof ev);
+        ev.xbutton.display = dpy;
+        ev.xbutton.window = (Window)hWnd;
+        ev.xbutton.root = DefaultRootWindow(dpy);
+        ev.xbutton.x = (short)((long)lParam & 0xFFFF);
+        ev.xbutton.y = (short)(((long)lParam >> 16) & 0xFFFF);
+        ev.xbutton.button = Button1;
+        ev.xbutton.same_screen = True;
+        ev.xbutton.type = ButtonRelease;
+        ev.xbutton.state = Button1Mask;
+        XSendEvent(dpy, (Window)hWnd, False, ButtonReleaseMask, &ev);
+        ev.xbutton.type = ButtonPress;
+        ev.xbutton.state = 0;
+        XSendEvent(dpy, (Window)hWnd, False, ButtonPressMask, &ev);
+    }
+    leave();
     return 0;
 }

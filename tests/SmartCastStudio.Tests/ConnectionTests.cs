@@ -1,9 +1,15 @@
+using System;
 using System.Drawing;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using SmartCastStudio.velvilix.commonui;
 using SmartCastStudio.velvilix.commonutil;
+using SmartCastStudio.velvilix.connection.discoversocket;
 using SmartCastStudio.velvilix.connectpanel;
 using SmartCastStudio.velvilix.mainwindow;
 using SmartCastStudio.velvilix.settingwindow;
@@ -58,12 +64,26 @@ namespace SmartCastStudio.Tests
         [Fact]
         public void PhoneChosenInTheSearchListGetsTheConnectStringAndConnects()
         {
+            ListView list = app.Ui(() => (ListView)app.Get<SearchDevicePanel>("searchDevicePanel").Controls.Find("searchDeviceList", true).Single());
+            Func<string, ListViewItem> item = name => app.Ui(() => list.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == name));
+            // Two phones answer while the window is busy: both are listed.
+            int port = ((IPEndPoint)TestEnvironment.Field<UdpClient>(DeviceDiscover.instance, "udp").Client.LocalEndPoint).Port;
+            app.Ui(() =>
+            {
+                using (UdpClient phones = new UdpClient())
+                {
+                    foreach (string answer in new[] { "[DEVICE]##two-a|Two A", "[DEVICE]##two-b|Two B" })
+                    {
+                        phones.Send(Encoding.UTF8.GetBytes(answer), answer.Length, "127.0.0.1", port);
+                    }
+                }
+                Thread.Sleep(500);
+            });
+            TestEnvironment.WaitUntil(() => item("Two A") != null && item("Two B") != null, "both phones listed", 5);
             using (Phone phone = new Phone("--name Searched --discover-port " + AppFixture.DiscoverPort))
             {
-                ListView list = app.Ui(() => (ListView)app.Get<SearchDevicePanel>("searchDevicePanel").Controls.Find("searchDeviceList", true).Single());
-                TestEnvironment.WaitUntil(() => app.Ui(() => list.Items.Count > 0), "phone listed");
-                Assert.Equal("Searched", app.Ui(() => list.Items[0].Text));
-                app.Ui(() => list.Items[0].Selected = true);
+                TestEnvironment.WaitUntil(() => item("Searched") != null, "phone listed");
+                app.Ui(() => item("Searched").Selected = true);
                 phone.WaitFor("CONNECTED wireless");
                 TestEnvironment.WaitUntil(() => app.Connected, "connection");
             }

@@ -95,6 +95,9 @@ namespace SmartCastStudio.Tests
             });
 
             Assert.Equal(KeyboardManager.Mode.MODE_GAME, app.Ui(() => widget.mode));
+            // Back in the editor, the mouse-look marker hidden in game mode can be edited again.
+            app.Ui(() => app.Main.keyboardButton_Click(null, null));
+            Assert.True(app.Ui(() => widget.mode == KeyboardManager.Mode.MODE_EDIT && layout.mouseMoveFrame.Visible));
             JsonObject saved = (JsonObject)JsonNode.Parse(File.ReadAllText(Path.Combine(KeyMap.getKeyMapPath(Game), "keyboard1")));
             Assert.NotNull(saved["steerWheel"]);
             Assert.Equal(MouseMoveFrame.DEFAULT_POS.X, (float)saved["mouseMove"]["x"], 2);

@@ -139,8 +139,8 @@ namespace SmartCastStudio.Tests
             TestEnvironment.Run("xdotool", $"mousemove {rect.X + rect.Width / 2} {rect.Y + rect.Height / 2} click 1");
             // Each key held a while, as a person types.
             TestEnvironment.Run("xdotool", "keydown h sleep 0.1 keyup h keydown Shift_L sleep 0.1 key a sleep 0.1 keyup Shift_L"
-                + " keydown Control_L sleep 0.1 key c sleep 0.1 keyup Control_L sleep 0.5");
-            Assert.Equal(new[] { "0:36:0", "1:36:0", "0:29:1", "1:29:1", "0:31:4096", "1:31:4096" },
+                + " keydown Control_L sleep 0.1 key c sleep 0.1 keyup Control_L key equal sleep 0.5");
+            Assert.Equal(new[] { "0:36:0", "1:36:0", "0:29:1", "1:29:1", "0:31:4096", "1:31:4096", "0:70:0", "1:70:0" },
                 phone.Received("key").Select(k => k["action"] + ":" + k["keycode"] + ":" + k["metastate"]));
         }
 

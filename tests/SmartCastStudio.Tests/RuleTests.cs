@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.Json.Nodes;
 using System.Windows.Forms;
+using SmartCastStudio.velvilix.commonui;
 using SmartCastStudio.velvilix.commonutil;
 using SmartCastStudio.velvilix.connection.discoversocket;
 using SmartCastStudio.velvilix.devicemanager;
@@ -35,7 +36,8 @@ namespace SmartCastStudio.Tests
             this.app = app;
         }
 
-        private class Recorder : PhoneConnection.Listener, DeviceDiscover.DiscoverCallBack, FPSCounter.FPSCounterCallBack, SettingBaseForm.SettingValueCallBack
+        private class Recorder : PhoneConnection.Listener, DeviceDiscover.DiscoverCallBack, FPSCounter.FPSCounterCallBack, SettingBaseForm.SettingValueCallBack,
+            AlartDialog.PostiveButtonClick, AlartDialog.NegativeButtonClick
         {
             private readonly List<object> events = new List<object>();
             public readonly System.Threading.ManualResetEvent closed = new System.Threading.ManualResetEvent(false);
@@ -51,6 +53,8 @@ namespace SmartCastStudio.Tests
             public void nameChanged() { add("renamed"); }
             public void onFPSCallBack(int renderFPS, int skipFPS) { add(renderFPS + "/" + skipFPS); }
             public void settingOptionChange(SettingType settingType) { add(settingType); }
+            void AlartDialog.PostiveButtonClick.onClick(bool isPosticeButtonClick) { add("positive " + isPosticeButtonClick); }
+            void AlartDialog.NegativeButtonClick.onClick(bool isPosticeButtonClick) { add("negative " + isPosticeButtonClick); }
         }
 
         private static object callStatic(Type type, string name, params object[] args)
@@ -70,6 +74,26 @@ namespace SmartCastStudio.Tests
             Assert.Equal(AndroidKeycode.AKEYCODE_UNKNOWN, key(Keys.F1));
             Assert.Equal((AndroidMetastate)(4096 | 2 | 1), KeyCodeUtils.convertMetastate(new KeyEventArgs(Keys.A | Keys.Control | Keys.Shift | Keys.Alt)));
             Assert.Equal(AndroidMetastate.AMETA_NONE, KeyCodeUtils.convertMetastate(new KeyEventArgs(Keys.A)));
+        }
+
+        [Fact]
+        public void DialogCancelAndCloseAnswerTheNegativeHandlerAndConfirmThePositiveOne()
+        {
+            app.Ui(() =>
+            {
+                AlartDialog dialog = new AlartDialog();
+                Recorder recorder = new Recorder();
+                dialog.setPositiveButtonClick(recorder);
+                dialog.setNegativeButtonClick(recorder);
+                foreach (string button in new[] { "cancelButton", "closeButton", "confirmButton" })
+                {
+                    dialog.Show();
+                    TestEnvironment.Field<Button>(dialog, button).PerformClick();
+                    Assert.False(dialog.Visible, button);
+                }
+                dialog.Dispose();
+                Assert.Equal(new object[] { "negative False", "negative False", "positive True" }, recorder.all());
+            });
         }
 
         [Fact]

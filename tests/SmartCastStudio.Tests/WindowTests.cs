@@ -68,7 +68,8 @@ namespace SmartCastStudio.Tests
         public void ChangedOptionsAreKeptAcrossARestartAndTheMainWindowHearsOfThem()
         {
             GalbevoSetting settings = app.Get<GalbevoSetting>("galbevoSetting");
-            app.Ui(() =>
+            NTrackBar trackBar = null;
+            Rectangle knob = app.Ui(() =>
             {
                 settings.registerSettingValueCallBack(this);
                 settings.SettingShow();
@@ -77,7 +78,19 @@ namespace SmartCastStudio.Tests
                 TestEnvironment.Call(normal, "showComputeFPS_clicked", null, null);
                 TestEnvironment.Field<Button>(settings, "operatorButton").PerformClick();
                 OperatingSetting operating = TestEnvironment.Field<OperatingSetting>(settings, "mOperatingSetting");
-                TestEnvironment.Field<NTrackBar>(operating, "mouseSensitivityTrackBar").Value = 70;
+                trackBar = TestEnvironment.Field<NTrackBar>(operating, "mouseSensitivityTrackBar");
+                trackBar.Value = 70;
+                return TestEnvironment.Field<PictureBox>(trackBar, "sliderBar").Bounds;
+            });
+            // The knob follows the value; pressed at its middle and dragged, it moves the value.
+            Point track = app.Ui(() => trackBar.PointToScreen(Point.Empty));
+            Assert.Equal(app.Ui(() => (int)(0.7 * trackBar.Width) - 16), knob.X);
+            TestEnvironment.Run("xdotool", $"mousemove {track.X + knob.X + knob.Width / 2} {track.Y + 6} mousedown 1 sleep 0.2"
+                + $" mousemove {track.X + 50} {track.Y + 6} sleep 0.1 mousemove {track.X + 66} {track.Y + 6} sleep 0.2 mouseup 1");
+            TestEnvironment.WaitUntil(() => app.Ui(() => trackBar.Value) == 29, "value dragged to 29", 5);
+            app.Ui(() =>
+            {
+                trackBar.Value = 70;
                 settings.unregisterSettingValueCallBack(this);
                 settings.SettingHide();
             });

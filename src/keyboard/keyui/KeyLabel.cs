@@ -183,10 +183,12 @@ namespace SmartCastStudio.velvilix.keyboard.keyui
 				Rectangle rect = new Rectangle(0, 0, Width, Height);
 				// The radius passed in is the full width. On a square label all four corner arcs
 				// share one rectangle and together form a circle.
-				GraphicsPath path = GetRoundedRectPath(rect, Width);
+				using GraphicsPath path = GetRoundedRectPath(rect, Width);
 				// Setting Region clips both drawing and mouse hit-testing to the round shape. It
-				// is rebuilt on every paint.
+				// is rebuilt on every paint, and the one it replaces is released.
+				Region oldRegion = this.Region;
 				this.Region = new Region(path);
+				oldRegion?.Dispose();
 				e.Graphics.FillPath(b, path);
 			}
 
@@ -254,7 +256,9 @@ namespace SmartCastStudio.velvilix.keyboard.keyui
 		private void repaint()
 		{
 			// The constructor sets 12pt for both types. A steering-wheel label therefore switches
-			// to 10pt only after its first focus change.
+			// to 10pt only after its first focus change. The font it replaces is the label's own and
+			// is released.
+			System.Drawing.Font oldFont = Font;
 			if(mType == Type.TYPE_KEY)
             {
 				Font = new System.Drawing.Font(Font.FontFamily, 12.0f, FontStyle.Regular);
@@ -264,6 +268,7 @@ namespace SmartCastStudio.velvilix.keyboard.keyui
             {
 				Font = new System.Drawing.Font(Font.FontFamily, 10.0f, FontStyle.Regular);
 			}
+			if (oldFont != Font) oldFont.Dispose();
 			switch (mState)
 			{
 				case State.STATE_NORMAL:

@@ -127,8 +127,9 @@ namespace SmartCastStudio.velvilix.keyboard.keyui
 			LoggerUtils.Debug("mouseMoveFrame toEditMode.");
 			base.toEditMode();
 
-			// Only the close button is shown here. The frame's own visibility is left as it is.
+			// The frame, hidden in game mode, is shown again with its close button.
 			mCloseBtn.Show();
+			Show();
 		}
 
 		/// <summary>

@@ -150,12 +150,7 @@ namespace SmartCastStudio.velvilix.keyboard.keyui
         {
             mode = KeyboardManager.Mode.MODE_EDIT;
             steerWheel?.toEditMode();
-            if (mouseMoveFrame != null)
-            {
-                mouseMoveFrame.toEditMode();
-                // Game mode hides the frame and its toEditMode leaves it hidden.
-                mouseMoveFrame.Show();
-            }
+            mouseMoveFrame?.toEditMode();
         }
 
         /// <summary>

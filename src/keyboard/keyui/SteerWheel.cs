@@ -151,7 +151,7 @@ namespace SmartCastStudio.velvilix.keyboard.keyui
                 this.mUpLabel.Location = new Point((this.Width - this.mUpLabel.Width) / 2, INNER_PADDING);
                 this.mLeftLabel.Location = new Point(INNER_PADDING, (this.Height - this.mLeftLabel.Height) / 2);
                 this.mDownLabel.Location = new Point((this.Width - this.mDownLabel.Width) / 2, this.Height - this.mDownLabel.Height - INNER_PADDING);
-                this.mRightLabel.Location = new Point(this.Width - this.mUpLabel.Width - INNER_PADDING, (this.Height - this.mRightLabel.Height) / 2);
+                this.mRightLabel.Location = new Point(this.Width - this.mRightLabel.Width - INNER_PADDING, (this.Height - this.mRightLabel.Height) / 2);
 
                 this.mCloseBtn.Location = new Point(this.Width - this.mCloseBtn.Width, 0);
                 this.mScaleBtn.Location = new Point(this.Width - this.mScaleBtn.Width, this.Height - this.mScaleBtn.Height);
