@@ -12,13 +12,13 @@ namespace SmartCastStudio.velvilix.commonui
             TYPE_CHOOSE, TYPE_NOTIFY 
         }
         public interface PostiveButtonClick {
-            void onClick(bool isPosticeButtonClick);
+            void onClick(bool isPositiveButtonClick);
         }
         
         public interface NegativeButtonClick
 
         {
-            void onClick(bool isPosticeButtonClick);
+            void onClick(bool isPositiveButtonClick);
         }
      
 

@@ -13,17 +13,17 @@ namespace SmartCastStudio.velvilix.commonui
         private System.Windows.Forms.TableLayoutPanel noticeTablePanel;
         private System.Windows.Forms.Label noticeTitle;
         private System.Windows.Forms.Label noticeContent;
-        private System.Timers.Timer shouNoticeTimer = new System.Timers.Timer();
+        private System.Timers.Timer showNoticeTimer = new System.Timers.Timer();
 
         public PopWindow()
         {
             this.InitializeComponent();
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint, true);
-            this.shouNoticeTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.showNotice);
+            this.showNoticeTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.showNotice);
             // Default display time is three seconds, in milliseconds. The Elapsed handler stops
             // the timer, so each showNotice call leads to one hide.
-            this.shouNoticeTimer.Interval = 3000.0;
-            this.shouNoticeTimer.AutoReset = true;
+            this.showNoticeTimer.Interval = 3000.0;
+            this.showNoticeTimer.AutoReset = true;
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace SmartCastStudio.velvilix.commonui
         /// </summary>
         private void showNotice(object sender, System.Timers.ElapsedEventArgs e)
         {
-            this.shouNoticeTimer.Stop();
+            this.showNoticeTimer.Stop();
             BeginInvoke((Delegate)new MethodInvoker(this.hideNotice));
         }
         /// <summary>
@@ -44,20 +44,20 @@ namespace SmartCastStudio.velvilix.commonui
             // 将warningType转换为相应的字符串消息
             if (warningType == Utils.WarningType.TYPE_WIRELESS_WARNING)
             {
-                noticeTitle.Text = ResourceCluture.GetString("wireless_warning_title");
-                noticeContent.Text = ResourceCluture.GetString("wireless_warning_content");
+                noticeTitle.Text = ResourceCulture.GetString("wireless_warning_title");
+                noticeContent.Text = ResourceCulture.GetString("wireless_warning_content");
                 return;
             }
             if (warningType == Utils.WarningType.TYPE_WIRED_WARNING)
             {
-                noticeTitle.Text = ResourceCluture.GetString("wireled_warning_title");
-                noticeContent.Text = ResourceCluture.GetString("wireled_warning_content");
+                noticeTitle.Text = ResourceCulture.GetString("wireled_warning_title");
+                noticeContent.Text = ResourceCulture.GetString("wireled_warning_content");
             }
 
         }
         public void showNotice()
         {
-            this.shouNoticeTimer.Start();
+            this.showNoticeTimer.Start();
             this.Show();
         }
         public void hideNotice()
@@ -78,7 +78,7 @@ namespace SmartCastStudio.velvilix.commonui
         /// </summary>
         public void setNoticeTime(int microSecond)
         {
-            this.shouNoticeTimer.Interval = (double)microSecond;
+            this.showNoticeTimer.Interval = (double)microSecond;
         }
         protected override void Dispose(bool disposing)
         {
@@ -88,7 +88,7 @@ namespace SmartCastStudio.velvilix.commonui
             }
             if (disposing)
             {
-                this.shouNoticeTimer.Dispose();
+                this.showNoticeTimer.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -97,8 +97,8 @@ namespace SmartCastStudio.velvilix.commonutil
         public static int getKeyboardAlphaValue() { return get("keyboardAlpha", 50); }
         public static void setKeyboardAlphaValue(int value) { set("keyboardAlpha", value); }
 
-        public static int getMosueControllValue() { return get("mouseSensitivity", 50); }
-        public static void setMosueControllValue(int value) { set("mouseSensitivity", value); }
+        public static int getMouseSensitivityValue() { return get("mouseSensitivity", 50); }
+        public static void setMouseSensitivityValue(int value) { set("mouseSensitivity", value); }
 
         public static bool isHuntingMode() { return get("huntingMode", false); }
         public static void openHuntingMode(bool value) { set("huntingMode", value); }
@@ -173,11 +173,11 @@ namespace SmartCastStudio.velvilix.commonutil
         public static string getUsbType() { return (string)phoneInfo["usbType"] ?? ""; }
         public static bool isSupportSuperFast() { return phone("superFast"); }
         public static bool isSupportFpsLimitFeature() { return phone("fpsLimit"); }
-        public static bool isSupportViodeAndAudioFeature() { return phone("videoAndAudio"); }
+        public static bool isSupportVideoAndAudioFeature() { return phone("videoAndAudio"); }
         public static bool isShowAudioView() { return phone("showAudioView"); }
         public static bool isSupportAudioEffectFeature() { return phone("audioEffect"); }
-        public static bool isSupporthHighFPS() { return phone("highFps"); }
-        public static bool isShowFPSViewFormPhone() { return phone("showFps"); }
+        public static bool isSupportHighFPS() { return phone("highFps"); }
+        public static bool isShowFPSViewFromPhone() { return phone("showFps"); }
         public static bool isSupportPrivacyedMode() { return phone("privacy"); }
         public static bool isSupportHeadSetEffect() { return phone("headSetEffect"); }
         public static bool isSupportDtsEffect() { return phone("dtsEffect"); }

@@ -68,7 +68,7 @@ namespace SmartCastStudio.velvilix.commonutil
         /// This PC's address and wireless port, "host:port", as the QR code and the connect string
         /// carry it. The host is the wirelessHost setting, else the first IPv4 address that is up.
         /// </summary>
-        public static string createWirelseeString()
+        public static string createWirelessString()
         {
             string host = SettingConfig.get("wirelessHost", "");
             if (string.IsNullOrEmpty(host))
@@ -93,7 +93,7 @@ namespace SmartCastStudio.velvilix.commonutil
         /// <summary>
         /// Hunting mode is offered for the game in front.
         /// </summary>
-        public static bool isShotterGame()
+        public static bool isShooterGame()
         {
             return SettingConfig.getIsGame();
         }

@@ -16,8 +16,8 @@ namespace SmartCastStudio.velvilix.connectpanel
         private string status = "NULL";
         private bool isExpand;
         private int upmar;
-        private int beginops;
-        private int finalops;
+        private int beginPos;
+        private int finalPos;
         BackgroundWorker BackgroundWorker1 = new BackgroundWorker();
 
         private UsbAndWirelessPanel usbAndWirelessPanel;
@@ -98,9 +98,9 @@ namespace SmartCastStudio.velvilix.connectpanel
         public void initAnimationPara(int startLocation, int Endlocation)
         {
             upmar = 0;
-            beginops = startLocation;
-            finalops = Endlocation;
-            this.Location = new System.Drawing.Point(beginops, upmar);
+            beginPos = startLocation;
+            finalPos = Endlocation;
+            this.Location = new System.Drawing.Point(beginPos, upmar);
             BackgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BackgroundWorker_DoWork);
             BackgroundWorker1.WorkerReportsProgress = true;
             BackgroundWorker1.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.BackgroundWorker_ProgressChanged);
@@ -110,16 +110,16 @@ namespace SmartCastStudio.velvilix.connectpanel
         {
 
             // Runs on the UI thread, which is why Location is set here and not in DoWork. Progress
-            // i moves the form 1000*i pixels: with beginops 1500 and finalops 1136, i=0 leaves it
+            // i moves the form 1000*i pixels: with beginPos 1500 and finalPos 1136, i=0 leaves it
             // at 1500, and i=1 gives 500, which is clamped to 1136 and ends the slide.
             int a = (e.ProgressPercentage * 1000);
             if (this.status == "show")
             {
-                int b = (this.beginops - a);
+                int b = (this.beginPos - a);
                 int c = this.upmar;
-                if ((b <= this.finalops))
+                if ((b <= this.finalPos))
                 {
-                    this.Location = new System.Drawing.Point(this.finalops, c);
+                    this.Location = new System.Drawing.Point(this.finalPos, c);
                     // Going back to idle also makes progress reports still queued from DoWork fall
                     // through both branches.
                     this.status = "NULL";
@@ -141,11 +141,11 @@ namespace SmartCastStudio.velvilix.connectpanel
             }
             else if ((this.status == "close"))
             {
-                int f = (this.finalops + a);
+                int f = (this.finalPos + a);
                 int g = this.upmar;
-                if ((f >= this.beginops))
+                if ((f >= this.beginPos))
                 {
-                    this.Location = new System.Drawing.Point(this.beginops, g);
+                    this.Location = new System.Drawing.Point(this.beginPos, g);
                     this.status = "NULL";
                     this.BackgroundWorker1.CancelAsync();
 

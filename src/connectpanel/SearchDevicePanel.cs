@@ -58,7 +58,7 @@ namespace SmartCastStudio.velvilix.connectpanel
             {
                 // Tag holds the deviceId stored by newAccessPoint.
                 string deviceId = (string)sample.SelectedItems[0].Tag;
-                string connectString = "[CONNECT]##" + deviceId + "|" + Utils.createWirelseeString();
+                string connectString = "[CONNECT]##" + deviceId + "|" + Utils.createWirelessString();
                 DeviceDiscover.instance.connect(connectString);
                 if (this.loadingTimer.Enabled == true)
                 {

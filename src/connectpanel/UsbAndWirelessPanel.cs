@@ -70,11 +70,11 @@ namespace SmartCastStudio.velvilix.connectpanel
                 this.titleLayoutTablePanel.ColumnStyles.Clear();
                 this.titleLayoutTablePanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 30));
                 this.titleLayoutTablePanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 70));
-                this.connectTypeTitle.Text = ResourceCluture.GetString("usbandwirelsee_wiless_title");
+                this.connectTypeTitle.Text = ResourceCulture.GetString("usbandwirelsee_wiless_title");
                 this.connectTypeTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-                this.connectTypeText.Text = ResourceCluture.GetString("usbandwirelsee_wiless_notice");
+                this.connectTypeText.Text = ResourceCulture.GetString("usbandwirelsee_wiless_notice");
                 // The 138 matches the 138x138 connectTypeImage.
-                connectTypeImage.BackgroundImage = Utils.QRcode(Utils.createWirelseeString(), 138);
+                connectTypeImage.BackgroundImage = Utils.QRcode(Utils.createWirelessString(), 138);
                 this.connectTypeImage.BackgroundImageLayout = ImageLayout.Center;
 
                 // The wireless view shows no spinner, and its timer is stopped too so it does not
@@ -99,7 +99,7 @@ namespace SmartCastStudio.velvilix.connectpanel
                     this.titleLayoutTablePanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 80));
                 }
                 this.connectTypeTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-                this.connectTypeText.Text = ResourceCluture.GetString("usbandwirelsee_usb_notice");
+                this.connectTypeText.Text = ResourceCulture.GetString("usbandwirelsee_usb_notice");
                 connectTypeImage.BackgroundImage = Resources.usbConnected;
                 this.connectTypeImage.BackgroundImageLayout = ImageLayout.Center;
 

@@ -328,7 +328,7 @@ namespace SmartCastStudio.velvilix.keyboard
             else
             {
                 int speed = mFrameLayout.keyMap.mouseMove != null ? mFrameLayout.keyMap.mouseMove.speed : MouseMoveFrame.DEFAULT_SPEED_RATIO;
-                float scale = SettingConfig.getMosueControllValue() / 50f * speed / MouseMoveFrame.DEFAULT_SPEED_RATIO;
+                float scale = SettingConfig.getMouseSensitivityValue() / 50f * speed / MouseMoveFrame.DEFAULT_SPEED_RATIO;
                 PointF pos = mFrameLayout.toPixel(mMousePos);
                 mMousePos = mFrameLayout.toFraction(clamp(new PointF(pos.X + (mouse.X - mLastMouse.X) * scale, pos.Y + (mouse.Y - mLastMouse.Y) * scale)));
                 sendTouch(RevertControll.ACTION_MOVE, POINTER_MOUSE_MOVE, mMousePos);

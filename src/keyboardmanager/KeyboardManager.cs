@@ -46,7 +46,7 @@ namespace SmartCastStudio.velvilix.keyboardmanager
         }
 
         //应用包名
-        public string getDefaultKeybroad(string packageName)
+        public string getDefaultKeyboard(string packageName)
         {
             // Expanded mode keeps its own entry, e.g. "com.a.b" becomes "com.a.b/large", so the
             // two modes never share a default. The other lookups append the same suffix.

@@ -47,12 +47,12 @@ namespace SmartCastStudio.velvilix.mainwindow
 			if (!SettingConfig.isScreenDimOff())
 			{
 				screenDimButton.Image = Resources.screendim_on;
-				screenDimButton.Text = ResourceCluture.GetString("screendim_on");
+				screenDimButton.Text = ResourceCulture.GetString("screendim_on");
 			}
 			else
 			{
 				screenDimButton.Image = Resources.screendim_off;
-				screenDimButton.Text = ResourceCluture.GetString("screendim_off");
+				screenDimButton.Text = ResourceCulture.GetString("screendim_off");
 			}
 		}
 
@@ -168,12 +168,12 @@ namespace SmartCastStudio.velvilix.mainwindow
 			if (SettingConfig.isScreenDimOff())
 			{
 				screenDimButton.Image = Resources.screendim_on;
-				screenDimButton.Text = ResourceCluture.GetString("screendim_on");
+				screenDimButton.Text = ResourceCulture.GetString("screendim_on");
 			}
 			else
 			{
 				screenDimButton.Image = Resources.screendim_off;
-				screenDimButton.Text = ResourceCluture.GetString("screendim_off");
+				screenDimButton.Text = ResourceCulture.GetString("screendim_off");
 			}
 			Show();
 		}
@@ -242,12 +242,12 @@ namespace SmartCastStudio.velvilix.mainwindow
 			if (SettingConfig.isScreenDimOff())
 			{
 				screenDimButton.Image = Resources.screendim_on;
-				screenDimButton.Text = ResourceCluture.GetString("screendim_on");
+				screenDimButton.Text = ResourceCulture.GetString("screendim_on");
 			}
 			else
 			{
 				screenDimButton.Image = Resources.screendim_off;
-				screenDimButton.Text = ResourceCluture.GetString("screendim_off");
+				screenDimButton.Text = ResourceCulture.GetString("screendim_off");
 			}
 		}
 	}

@@ -107,7 +107,7 @@ namespace SmartCastStudio.velvilix.mainwindow
         private void SmartCastStudio_Load(object sender, EventArgs e)
         {
             deviceManager.start();
-            connectPanel.changeUSBTitle(ResourceCluture.GetString("usbandwirelsee_usb_title"));
+            connectPanel.changeUSBTitle(ResourceCulture.GetString("usbandwirelsee_usb_title"));
             showConnectPanel(Utils.ConnectDeviceType.TYPE_WIRED_DEVICE);
         }
 
@@ -205,7 +205,7 @@ namespace SmartCastStudio.velvilix.mainwindow
                 return;
             }
             usbSerial = serial;
-            BeginInvoke(new MethodInvoker(() => connectPanel.changeUSBTitle(ResourceCluture.GetString(string.IsNullOrEmpty(serial) ? "usbandwirelsee_usb_title" : "usbandwirelsee_usb_found") + serial)));
+            BeginInvoke(new MethodInvoker(() => connectPanel.changeUSBTitle(ResourceCulture.GetString(string.IsNullOrEmpty(serial) ? "usbandwirelsee_usb_title" : "usbandwirelsee_usb_found") + serial)));
         }
 
         public void onPackageChanged(DevicePackageInfo packageInfo)
@@ -365,7 +365,7 @@ namespace SmartCastStudio.velvilix.mainwindow
         {
             bool off = SettingConfig.isScreenDimOff();
             screenDimButton.Image = new Bitmap(off ? Resources.screendim_on : Resources.screendim_off, 16, 16);
-            screenDimButton.Text = ResourceCluture.GetString(off ? "screendim_on" : "screendim_off");
+            screenDimButton.Text = ResourceCulture.GetString(off ? "screendim_on" : "screendim_off");
             maxBotomToolBar.updateAODSetting();
         }
 
@@ -567,7 +567,7 @@ namespace SmartCastStudio.velvilix.mainwindow
             left.Controls.Add(barButton("Back", Resources.back, (s, e) => { backButton_Click(s, e); EventBus.instance.notify(EventBus.EventType.BACK); }));
             left.Controls.Add(barButton("Home", Resources.home, (s, e) => { homeButton_Click(s, e); EventBus.instance.notify(EventBus.EventType.HOME); }));
             left.Controls.Add(barButton("Recent", Resources.recent, (s, e) => { recentButton_Click(s, e); EventBus.instance.notify(EventBus.EventType.RECENT); }));
-            screenDimButton = barButton(ResourceCluture.GetString("screendim_off"), Resources.screendim_off, screenDimButton_Click);
+            screenDimButton = barButton(ResourceCulture.GetString("screendim_off"), Resources.screendim_off, screenDimButton_Click);
             screenDimButton.Width = 120;
             left.Controls.Add(screenDimButton);
             right.Controls.Add(barButton("Full screen", Resources.max_window, maxButton_Click));

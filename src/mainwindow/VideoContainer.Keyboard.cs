@@ -71,7 +71,7 @@ namespace SmartCastStudio.velvilix.mainwindow
             {
                 return;
             }
-            keyboardManager.LoadScript(packageName, keyboardManager.getDefaultKeybroad(packageName), true);
+            keyboardManager.LoadScript(packageName, keyboardManager.getDefaultKeyboard(packageName), true);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace SmartCastStudio.velvilix.mainwindow
                 releaseScript();
                 return;
             }
-            keyboardManager.LoadScript(packageName, keyboardManager.getDefaultKeybroad(packageName), false);
+            keyboardManager.LoadScript(packageName, keyboardManager.getDefaultKeyboard(packageName), false);
         }
 
         /// <summary>

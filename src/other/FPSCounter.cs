@@ -17,7 +17,7 @@ namespace SmartCastStudio.velvilix.other
         int m_rendered = 0;
         int m_skipped = 0;
 
-        System.Timers.Timer fpsCoungterTimer = new System.Timers.Timer();
+        System.Timers.Timer fpsCounterTimer = new System.Timers.Timer();
 
         List<FPSCounterCallBack> mFpsCounterCallBacks = new List<FPSCounterCallBack>();
 
@@ -46,12 +46,12 @@ namespace SmartCastStudio.velvilix.other
         /// </summary>
         public bool isStarted()
         {
-            return fpsCoungterTimer.Enabled;
+            return fpsCounterTimer.Enabled;
         }
 
         public void addRenderedFrame()
         {
-            lock (fpsCoungterTimer)
+            lock (fpsCounterTimer)
             {
                 m_rendered++;
             }
@@ -59,7 +59,7 @@ namespace SmartCastStudio.velvilix.other
 
         public void addSkippedFrame()
         {
-            lock (fpsCoungterTimer)
+            lock (fpsCounterTimer)
             {
                 m_skipped++;
             }
@@ -81,7 +81,7 @@ namespace SmartCastStudio.velvilix.other
         /// </summary>
         public void timerEvent(Object sender, ElapsedEventArgs e)
         {
-            lock (fpsCoungterTimer)
+            lock (fpsCounterTimer)
             {
                 m_curRendered = m_rendered;
                 m_curSkipped = m_skipped;
@@ -94,15 +94,15 @@ namespace SmartCastStudio.velvilix.other
         {
             // Removing the handler before adding it keeps repeated start calls from attaching it
             // twice, which would report twice per tick.
-            fpsCoungterTimer.Elapsed -= new ElapsedEventHandler(timerEvent);
-            fpsCoungterTimer.Elapsed += new ElapsedEventHandler(timerEvent);
-            fpsCoungterTimer.Interval = 1000;
-            fpsCoungterTimer.Start();
+            fpsCounterTimer.Elapsed -= new ElapsedEventHandler(timerEvent);
+            fpsCounterTimer.Elapsed += new ElapsedEventHandler(timerEvent);
+            fpsCounterTimer.Interval = 1000;
+            fpsCounterTimer.Start();
         }
 
         private void stopCounterTimer()
         {
-            fpsCoungterTimer.Stop();
+            fpsCounterTimer.Stop();
         }
 
         private void resetCounter()

@@ -57,13 +57,13 @@ namespace SmartCastStudio.velvilix.other
             Location = location;
         }
 
-        public void moveFPSPosition(int dealtX, int dealtY)
+        public void moveFPSPosition(int deltaX, int deltaY)
         {
-            Point pos = new Point(Location.X + dealtX, Location.Y + dealtY);
+            Point pos = new Point(Location.X + deltaX, Location.Y + deltaY);
             Location = pos;
         }
 
-        private void FPSLabel_LocaltionChanged(object sender, EventArgs e)
+        private void FPSLabel_LocationChanged(object sender, EventArgs e)
         {
             Point loc = Location;
 
@@ -133,7 +133,7 @@ namespace SmartCastStudio.velvilix.other
             Name = "FPSLabel";
             Opacity = 0.4;
             Load += FPSLabel_Load;
-            LocationChanged += FPSLabel_LocaltionChanged;
+            LocationChanged += FPSLabel_LocationChanged;
             KeyDown += FPSLabel_KeyDown;
             KeyPress += FPSLabel_KeyPress;
             KeyUp += FPSLabel_KeyUp;

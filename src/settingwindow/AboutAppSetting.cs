@@ -149,8 +149,8 @@ namespace SmartCastStudio.velvilix.settingwindow
                         isNewVersion = true;
                         createAlertDialog();
                         mAlartDialog.setAlartDialogType(commonui.AlartDialog.Type.TYPE_CHOOSE);
-                        mAlartDialog.changeNoticeDescription(ResourceCluture.GetString("about_new_version"));
-                        mAlartDialog.setPositiveBnText(ResourceCluture.GetString("about_download"));
+                        mAlartDialog.changeNoticeDescription(ResourceCulture.GetString("about_new_version"));
+                        mAlartDialog.setPositiveBnText(ResourceCulture.GetString("about_download"));
                         mAlartDialog.Show();
                         mAlartDialog.Activate();
                     }
@@ -159,8 +159,8 @@ namespace SmartCastStudio.velvilix.settingwindow
                         isNewVersion = false;
                         createAlertDialog();
                         mAlartDialog.setAlartDialogType(commonui.AlartDialog.Type.TYPE_NOTIFY);
-                        mAlartDialog.changeNoticeDescription(ResourceCluture.GetString("about_alreaday_latest"));
-                        mAlartDialog.setPositiveBnText(ResourceCluture.GetString("confirm"));
+                        mAlartDialog.changeNoticeDescription(ResourceCulture.GetString("about_alreaday_latest"));
+                        mAlartDialog.setPositiveBnText(ResourceCulture.GetString("confirm"));
                         mAlartDialog.Show();
                         mAlartDialog.Activate();
                     }
@@ -171,18 +171,18 @@ namespace SmartCastStudio.velvilix.settingwindow
                 isNewVersion = false;
                 createAlertDialog();
                 mAlartDialog.setAlartDialogType(commonui.AlartDialog.Type.TYPE_NOTIFY);
-                mAlartDialog.changeNoticeDescription(ResourceCluture.GetString("about_alreaday_latest"));
-                mAlartDialog.setPositiveBnText(ResourceCluture.GetString("confirm"));
+                mAlartDialog.changeNoticeDescription(ResourceCulture.GetString("about_alreaday_latest"));
+                mAlartDialog.setPositiveBnText(ResourceCulture.GetString("confirm"));
                 mAlartDialog.Show();
                 mAlartDialog.Activate();
             }
         }
 
-        public override void onClick(bool isPosticeButtonClick)
+        public override void onClick(bool isPositiveButtonClick)
         {
             // The download page opens only on the positive button after a check found a newer
             // version.
-            if (isPosticeButtonClick && isNewVersion)
+            if (isPositiveButtonClick && isNewVersion)
             {
                 Process.Start(downloadUri);
             }

@@ -35,25 +35,25 @@ namespace SmartCastStudio.velvilix.settingwindow
         {
             Size size = Utils.computerScreenSize();
             // Width over height below 1 counts as portrait, e.g. 1080x1920 gives 0.5625.
-            bool protraitMode = (float)(size.Width)/size.Height < 1;
-            if (protraitMode || SettingConfig.isScreenOff() || string.IsNullOrEmpty(SettingConfig.getCurrentPackageName())
+            bool portraitMode = (float)(size.Width)/size.Height < 1;
+            if (portraitMode || SettingConfig.isScreenOff() || string.IsNullOrEmpty(SettingConfig.getCurrentPackageName())
                 || SettingConfig.isSmallMirror() || !Utils.isSupportExpanding())
             {
                 createAlertDialog();
                 mAlartDialog.setAlartDialogType(AlartDialog.Type.TYPE_NOTIFY);
                 // Only one notice is shown, checked in this order: portrait, screen off or no app,
                 // small mirror, then unsupported.
-                if (protraitMode)
+                if (portraitMode)
                 {
-                    mAlartDialog.changeNoticeDescription(ResourceCluture.GetString("magiclib_portraut_mode"));
+                    mAlartDialog.changeNoticeDescription(ResourceCulture.GetString("magiclib_portraut_mode"));
                 }
                 else if (SettingConfig.isScreenOff() || string.IsNullOrEmpty(SettingConfig.getCurrentPackageName()))
                 {
-                    mAlartDialog.changeNoticeDescription(ResourceCluture.GetString("magiclib_lockscreen"));
+                    mAlartDialog.changeNoticeDescription(ResourceCulture.GetString("magiclib_lockscreen"));
                 }
                 else if (SettingConfig.isSmallMirror()) 
                 {
-                    mAlartDialog.changeNoticeDescription(ResourceCluture.GetString("magiclib_ultra_mode"));
+                    mAlartDialog.changeNoticeDescription(ResourceCulture.GetString("magiclib_ultra_mode"));
                 }
                 else if (!Utils.isSupportExpanding() && !string.IsNullOrEmpty(SettingConfig.getCurrentPackageName()))
                 {
@@ -61,11 +61,11 @@ namespace SmartCastStudio.velvilix.settingwindow
                     // text and other apps are told to use it in a game.
                     if (SettingConfig.getIsGame())
                     {
-                        mAlartDialog.changeNoticeDescription(ResourceCluture.GetString("magiclib_not_support_game"));
+                        mAlartDialog.changeNoticeDescription(ResourceCulture.GetString("magiclib_not_support_game"));
                     }
                     else
                     {
-                        mAlartDialog.changeNoticeDescription(ResourceCluture.GetString("magiclib_use_in_game"));
+                        mAlartDialog.changeNoticeDescription(ResourceCulture.GetString("magiclib_use_in_game"));
                     }
 
                 }
@@ -94,7 +94,7 @@ namespace SmartCastStudio.velvilix.settingwindow
                 mAlartDialog.setAlartDialogType(AlartDialog.Type.TYPE_NOTIFY);
                 if (SettingConfig.isScreenOff() || string.IsNullOrEmpty(SettingConfig.getCurrentPackageName()))
                 {
-                    mAlartDialog.changeNoticeDescription(ResourceCluture.GetString("magiclib_lockscreen"));
+                    mAlartDialog.changeNoticeDescription(ResourceCulture.GetString("magiclib_lockscreen"));
                 }
 
                 this.isSupportHuntingMode = false;
@@ -107,7 +107,7 @@ namespace SmartCastStudio.velvilix.settingwindow
             }
             if (SettingConfig.getIsGame())
             {
-                if (Utils.isShotterGame())
+                if (Utils.isShooterGame())
                 {
                     SettingConfig.openHuntingMode(huntModeCheckBox.CheckState != CheckState.Unchecked);
                     // Reread from SettingConfig so the box shows what it reports after the call.
@@ -117,7 +117,7 @@ namespace SmartCastStudio.velvilix.settingwindow
                 {
                     createAlertDialog();
                     mAlartDialog.setAlartDialogType(AlartDialog.Type.TYPE_NOTIFY);
-                    mAlartDialog.changeNoticeDescription(ResourceCluture.GetString("magiclib_not_support_game"));
+                    mAlartDialog.changeNoticeDescription(ResourceCulture.GetString("magiclib_not_support_game"));
 
 
                     this.isSupportHuntingMode = false;
@@ -131,7 +131,7 @@ namespace SmartCastStudio.velvilix.settingwindow
             {
                 createAlertDialog();
                 mAlartDialog.setAlartDialogType(AlartDialog.Type.TYPE_NOTIFY);
-                mAlartDialog.changeNoticeDescription(ResourceCluture.GetString("magiclib_use_in_game"));
+                mAlartDialog.changeNoticeDescription(ResourceCulture.GetString("magiclib_use_in_game"));
 
                 this.isSupportHuntingMode = false;
                 this.TYPE = ClickType.CLICK_HUNTMODE;
@@ -157,11 +157,11 @@ namespace SmartCastStudio.velvilix.settingwindow
             huntModeCheckBox.CheckState = SettingConfig.isHuntingMode() ? CheckState.Checked : CheckState.Unchecked;
         }
 
-        public override void onClick(bool isPosticeButtonClick)
+        public override void onClick(bool isPositiveButtonClick)
         {
             // The positive button applies the view-scale change only while expanding is supported;
             // otherwise, and on the other button, the clicked box is unchecked.
-            if (isPosticeButtonClick)
+            if (isPositiveButtonClick)
             {
                 if (this.TYPE == ClickType.CLICK_VIEW_SCALE)
                 {

@@ -29,9 +29,9 @@ namespace SmartCastStudio.velvilix.settingwindow
         /// its own stamp is blocked. Starting at 0, a first change is blocked only if
         /// Utils.CurrentTimeMillis() is below 1500.
         /// </summary>
-        private long lastHigtFPSSettingTime = 0;
+        private long lastHighFPSSettingTime = 0;
         private long lastAudioSettingTime = 0;
-        private long lastViodeSettingTime = 0;
+        private long lastVideoSettingTime = 0;
         private long lastAudioEffectSettingTime = 0;
 
         private bool limiteProjectVisiable = false;
@@ -104,12 +104,12 @@ namespace SmartCastStudio.velvilix.settingwindow
             long time = Utils.CurrentTimeMillis();
             // Only turning the option on is blocked during the 1500 ms window. Turning it off is
             // never blocked here.
-            if (highRate.CheckState == CheckState.Checked && ((time - lastHigtFPSSettingTime) < 1500))
+            if (highRate.CheckState == CheckState.Checked && ((time - lastHighFPSSettingTime) < 1500))
             {
                 TYPE = ClickType.CLICK_VIEW_HIGH_FPS;
                 createAlertDialog();
                 mAlartDialog.setAlartDialogType(AlartDialog.Type.TYPE_NOTIFY);
-                mAlartDialog.changeNoticeDescription(ResourceCluture.GetString(@"normal_switch_quick"));
+                mAlartDialog.changeNoticeDescription(ResourceCulture.GetString(@"normal_switch_quick"));
                 mAlartDialog.Show();
                 mAlartDialog.Activate();
                 return;
@@ -119,7 +119,7 @@ namespace SmartCastStudio.velvilix.settingwindow
             // Otherwise the box changes without touching the config.
             if (m_isWireless && (highRate.CheckState == CheckState.Checked) != SettingConfig.isHightFps())
             {
-                lastHigtFPSSettingTime = time;
+                lastHighFPSSettingTime = time;
                 SettingConfig.setHightFps(highRate.CheckState == CheckState.Checked);
                 settingOptionChange(SettingType.TYPE_HEIGH_FPS);
                 // Read back from the config so the box shows what the setter kept, not what was
@@ -172,7 +172,7 @@ namespace SmartCastStudio.velvilix.settingwindow
                 TYPE = ClickType.CLICK_VIEW_SINGLE_WINDOW;
                 createAlertDialog();
                 mAlartDialog.setAlartDialogType(AlartDialog.Type.TYPE_CHOOSE);
-                mAlartDialog.changeNoticeDescription(ResourceCluture.GetString(@"normal_need_reconnect"));
+                mAlartDialog.changeNoticeDescription(ResourceCulture.GetString(@"normal_need_reconnect"));
                 mAlartDialog.Show();
                 mAlartDialog.Activate();
             }
@@ -343,12 +343,12 @@ namespace SmartCastStudio.velvilix.settingwindow
             singleWindowNotice.Visible = false;
 			if (isConnected)
             {
-                bool imageQualityVisable = SettingConfig.isSupportViodeAndAudioFeature() && m_isWireless;
+                bool imageQualityVisable = SettingConfig.isSupportVideoAndAudioFeature() && m_isWireless;
                 imageQuality.Visible = imageQualityVisable;
                 imageQualityPanel.Visible = imageQualityVisable;
                 imageQualitySpliteLine.Visible = imageQualityVisable;
 
-                bool soudSourceVisiable = SettingConfig.isSupportViodeAndAudioFeature() && SettingConfig.isShowAudioView();
+                bool soudSourceVisiable = SettingConfig.isSupportVideoAndAudioFeature() && SettingConfig.isShowAudioView();
                 soundSource.Visible = soudSourceVisiable;
                 soundSourceSplitLine.Visible = soudSourceVisiable;
                 soundSourcePanel.Visible = soudSourceVisiable;
@@ -400,7 +400,7 @@ namespace SmartCastStudio.velvilix.settingwindow
 
                 // Shown only on wireless, when high frame rate is supported and the phone side
                 // asks for the view.
-                bool vodeSizeVisable = SettingConfig.isSupporthHighFPS() && m_isWireless && SettingConfig.isShowFPSViewFormPhone();
+                bool vodeSizeVisable = SettingConfig.isSupportHighFPS() && m_isWireless && SettingConfig.isShowFPSViewFromPhone();
                 wirelessScreenProjection.Visible = vodeSizeVisable;
                 wirelessProjectionPanel.Visible = vodeSizeVisable;
                 wirelessProjectionSplitLine.Visible = vodeSizeVisable;
@@ -526,23 +526,23 @@ namespace SmartCastStudio.velvilix.settingwindow
             {
                 // Keeps each quality button's text in line with the value its handler sends for
                 // this mode.
-                extremeClarity.Text = ResourceCluture.GetString(@"normal_quality_extreme");
-                ultraHighDefinition.Text = ResourceCluture.GetString(@"normal_quality_super");
+                extremeClarity.Text = ResourceCulture.GetString(@"normal_quality_extreme");
+                ultraHighDefinition.Text = ResourceCulture.GetString(@"normal_quality_super");
             }
             else
             {
-                extremeClarity.Text = ResourceCluture.GetString(@"normal_quality_auto");
-                ultraHighDefinition.Text = ResourceCluture.GetString(@"normal_quality_extreme");
+                extremeClarity.Text = ResourceCulture.GetString(@"normal_quality_auto");
+                ultraHighDefinition.Text = ResourceCulture.GetString(@"normal_quality_extreme");
             }
 
             //更改外放显示
             if (SettingConfig.isSupportDtsEffect())
             {
-                externalEffects.Text = ResourceCluture.GetString(@"normal_sound_speaker");
+                externalEffects.Text = ResourceCulture.GetString(@"normal_sound_speaker");
             }
             else
             {
-                externalEffects.Text = ResourceCluture.GetString(@"normal_sound_default");
+                externalEffects.Text = ResourceCulture.GetString(@"normal_sound_default");
             }
         }
 
@@ -720,7 +720,7 @@ namespace SmartCastStudio.velvilix.settingwindow
             {
                 createAlertDialog();
                 mAlartDialog.setAlartDialogType(AlartDialog.Type.TYPE_NOTIFY);
-                mAlartDialog.changeNoticeDescription(ResourceCluture.GetString(@"normal_switch_quick"));
+                mAlartDialog.changeNoticeDescription(ResourceCulture.GetString(@"normal_switch_quick"));
             }
             
             if (settingType == SettingBaseForm.SettingType.TYPE_AUDIO)
@@ -750,14 +750,14 @@ namespace SmartCastStudio.velvilix.settingwindow
                     return;
                 }
                 long time = Utils.CurrentTimeMillis();
-				if ((time - lastViodeSettingTime) < 1500)
+				if ((time - lastVideoSettingTime) < 1500)
 				{
 					TYPE = ClickType.CLICK_VIEW_VIDEO_SETTING;
 					mAlartDialog.Show();
 					mAlartDialog.Activate();
 					return;
 				}
-				lastViodeSettingTime = time;
+				lastVideoSettingTime = time;
 				SettingConfig.setDisplayQuaValue(configType);
 			}
             else if (settingType == SettingType.TYPE_AUDIO_EFFECT)
@@ -788,9 +788,9 @@ namespace SmartCastStudio.velvilix.settingwindow
         /// change is undone by re-reading the stored config into the controls. Single-window is
         /// applied only on the positive button. TYPE always ends as CLICK_VIEW_NONE.
         /// </summary>
-        public override void onClick(bool isPosticeButtonClick)
+        public override void onClick(bool isPositiveButtonClick)
         {
-            if (isPosticeButtonClick)
+            if (isPositiveButtonClick)
             {
                 if (TYPE == ClickType.CLICK_VIEW_HIGH_FPS)
                 {

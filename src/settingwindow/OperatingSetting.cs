@@ -38,11 +38,11 @@ namespace SmartCastStudio.velvilix.settingwindow
             this.mouseSensitivityTrackBar.ValueChanged += new System.EventHandler(this.MouseSensitivityTrackBar_ValueChanged);
             this.buttonTransparencyTrackBar.ValueChanged += new System.EventHandler(this.ButtonTransparencyTrackBar_ValueChanged);
             this.buttonTransparencyTrackBar.Value = (int)SettingConfig.getKeyboardAlphaValue();
-            this.mouseSensitivityTrackBar.Value = (int)SettingConfig.getMosueControllValue();
+            this.mouseSensitivityTrackBar.Value = (int)SettingConfig.getMouseSensitivityValue();
 
             // Labels are set here too, because a stored value equal to the slider's current one
             // may raise no ValueChanged.
-            this.mousePercent.Text = SettingConfig.getMosueControllValue().ToString() + "%";
+            this.mousePercent.Text = SettingConfig.getMouseSensitivityValue().ToString() + "%";
             this.keyBoardPercent.Text = SettingConfig.getKeyboardAlphaValue().ToString() + "%";
 
             // Called after Value is assigned, so it sees the loaded values.
@@ -53,7 +53,7 @@ namespace SmartCastStudio.velvilix.settingwindow
         {
             NTrackBar trackBar = sender as NTrackBar;
             this.mousePercent.Text = trackBar.Value.ToString() + "%";
-            SettingConfig.setMosueControllValue(trackBar.Value);
+            SettingConfig.setMouseSensitivityValue(trackBar.Value);
 
             settingOptionChange(SettingType.TYPE_MOUSE_SENS);
         }

@@ -122,7 +122,7 @@ namespace SmartCastStudio.velvilix.settingwindow
         /// <summary>
         /// Empty by default; subclasses decide what each dialog button does.
         /// </summary>
-        public virtual void onClick(bool isPosticeButtonClick)
+        public virtual void onClick(bool isPositiveButtonClick)
         {
        
         }

@@ -41,7 +41,7 @@ namespace SmartCastStudio.Tests
         public void WirelessViewShowsTheQrCodeAndTheSearchList()
         {
             app.Ui(() => TestEnvironment.Call(app.Main, "showConnectPanel", Utils.ConnectDeviceType.TYPE_WIRELESS_DEVICE));
-            Assert.Equal("127.0.0.1:" + AppFixture.WirelessPort, Utils.createWirelseeString());
+            Assert.Equal("127.0.0.1:" + AppFixture.WirelessPort, Utils.createWirelessString());
             Assert.True(app.Ui(() => connectPanel.Controls.Find("connectTypeImage", true).Single().BackgroundImage != null));
             Assert.True(app.Get<SearchDevicePanel>("searchDevicePanel").Visible);
             app.Ui(() => TestEnvironment.Call(app.Main, "showConnectPanel", Utils.ConnectDeviceType.TYPE_WIRED_DEVICE));
@@ -50,7 +50,7 @@ namespace SmartCastStudio.Tests
         [Fact]
         public void PhoneThatReadTheQrCodeConnectsWirelesslyAndLeavingBringsThePanelBack()
         {
-            using (Phone phone = new Phone("--discover-port 0 --connect " + Utils.createWirelseeString()))
+            using (Phone phone = new Phone("--discover-port 0 --connect " + Utils.createWirelessString()))
             {
                 TestEnvironment.WaitUntil(() => app.Connected, "wireless connection");
                 Assert.True(MainWindow.IS_WIRELESS);
@@ -123,7 +123,7 @@ namespace SmartCastStudio.Tests
                 phone.Type("warning wired");
                 PopWindow pop = app.Get<PopWindow>("popWindow");
                 TestEnvironment.WaitUntil(() => app.Ui(() => pop.Visible), "pop window");
-                Assert.Equal(ResourceCluture.GetString("wireled_warning_title"), app.Ui(() => TestEnvironment.Field<Label>(pop, "noticeTitle").Text));
+                Assert.Equal(ResourceCulture.GetString("wireled_warning_title"), app.Ui(() => TestEnvironment.Field<Label>(pop, "noticeTitle").Text));
                 Assert.Equal(app.Ui(() => new Point(app.Main.Right - pop.Width - 10, app.Main.Top + 40)), app.Ui(() => pop.Location));
             }
             app.WaitDisconnected();

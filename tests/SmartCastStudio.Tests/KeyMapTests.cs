@@ -104,7 +104,7 @@ namespace SmartCastStudio.Tests
             KeyboardManager restarted = new KeyboardManager(null);
             restarted.init();
             Assert.True(restarted.hasDefaultKeyboard(Game));
-            Assert.Equal("keyboard1", restarted.getDefaultKeybroad(Game));
+            Assert.Equal("keyboard1", restarted.getDefaultKeyboard(Game));
         }
 
         [Fact]

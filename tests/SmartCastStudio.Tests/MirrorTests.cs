@@ -160,10 +160,10 @@ namespace SmartCastStudio.Tests
         {
             Button button = app.Get<Button>("screenDimButton");
             app.Ui(() => button.PerformClick());
-            TestEnvironment.WaitUntil(() => app.Ui(() => button.Text) == ResourceCluture.GetString("screendim_on"), "screen off reported");
+            TestEnvironment.WaitUntil(() => app.Ui(() => button.Text) == ResourceCulture.GetString("screendim_on"), "screen off reported");
             Assert.True(SettingConfig.isScreenDimOff());
             app.Ui(() => button.PerformClick());
-            TestEnvironment.WaitUntil(() => app.Ui(() => button.Text) == ResourceCluture.GetString("screendim_off"), "screen on reported");
+            TestEnvironment.WaitUntil(() => app.Ui(() => button.Text) == ResourceCulture.GetString("screendim_off"), "screen on reported");
             Assert.Equal(new[] { true, false }, phone.Received("screen").Select(s => (bool)s["off"]));
         }
 

@@ -53,8 +53,8 @@ namespace SmartCastStudio.Tests
             public void nameChanged() { add("renamed"); }
             public void onFPSCallBack(int renderFPS, int skipFPS) { add(renderFPS + "/" + skipFPS); }
             public void settingOptionChange(SettingType settingType) { add(settingType); }
-            void AlartDialog.PostiveButtonClick.onClick(bool isPosticeButtonClick) { add("positive " + isPosticeButtonClick); }
-            void AlartDialog.NegativeButtonClick.onClick(bool isPosticeButtonClick) { add("negative " + isPosticeButtonClick); }
+            void AlartDialog.PostiveButtonClick.onClick(bool isPositiveButtonClick) { add("positive " + isPositiveButtonClick); }
+            void AlartDialog.NegativeButtonClick.onClick(bool isPositiveButtonClick) { add("negative " + isPositiveButtonClick); }
         }
 
         private static object callStatic(Type type, string name, params object[] args)
@@ -114,9 +114,9 @@ namespace SmartCastStudio.Tests
                 KeyboardManager restarted = new KeyboardManager(null);
                 restarted.init();
                 Assert.True(restarted.hasDefaultKeyboard(package));
-                Assert.Equal("keyboard1", restarted.getDefaultKeybroad(package));
+                Assert.Equal("keyboard1", restarted.getDefaultKeyboard(package));
                 SettingConfig.setExpanding(true);
-                Assert.Equal("keyboard3", restarted.getDefaultKeybroad(package));
+                Assert.Equal("keyboard3", restarted.getDefaultKeyboard(package));
             }
             finally
             {

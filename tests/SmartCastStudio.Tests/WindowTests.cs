@@ -97,7 +97,7 @@ namespace SmartCastStudio.Tests
             bool showFps = SettingConfig.isShowFps();
             restartSettings();
             Assert.Equal(showFps, SettingConfig.isShowFps());
-            Assert.Equal(70, SettingConfig.getMosueControllValue());
+            Assert.Equal(70, SettingConfig.getMouseSensitivityValue());
             Assert.Contains(SettingBaseForm.SettingType.TYPE_FRAME_RATE, heard);
             Assert.Contains(SettingBaseForm.SettingType.TYPE_MOUSE_SENS, heard);
         }

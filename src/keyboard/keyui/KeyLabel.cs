@@ -52,8 +52,8 @@ namespace SmartCastStudio.velvilix.keyboard.keyui
 		internal const int DEFAULT_WIDTH = 46;
 		internal const int DEFAULT_HEIGHT = 46;
 
-		internal const int STEELWHEEL_WIDTH = 30;
-		internal const int STEELWHEEL_HEIGHT = 30;
+		internal const int STEER_WHEEL_WIDTH = 30;
+		internal const int STEER_WHEEL_HEIGHT = 30;
 
 
 		/// <summary>
@@ -107,7 +107,7 @@ namespace SmartCastStudio.velvilix.keyboard.keyui
 				Size = new System.Drawing.Size(DEFAULT_WIDTH, DEFAULT_HEIGHT);
 			}else
             {
-				Size = new System.Drawing.Size(STEELWHEEL_WIDTH, STEELWHEEL_HEIGHT);
+				Size = new System.Drawing.Size(STEER_WHEEL_WIDTH, STEER_WHEEL_HEIGHT);
 			}
 		}
 

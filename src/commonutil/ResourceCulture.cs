@@ -6,9 +6,9 @@ namespace SmartCastStudio.velvilix.commonutil
     /// <summary>
     /// The program's string table (Properties/Strings.resx), looked up in the UI culture.
     /// </summary>
-    public static class ResourceCluture
+    public static class ResourceCulture
     {
-        private static readonly ResourceManager resourceManager = new ResourceManager("SmartCastStudio.Properties.Strings", typeof(ResourceCluture).Assembly);
+        private static readonly ResourceManager resourceManager = new ResourceManager("SmartCastStudio.Properties.Strings", typeof(ResourceCulture).Assembly);
 
         public static string GetString(string key)
         {
