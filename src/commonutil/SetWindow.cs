@@ -8,13 +8,13 @@ namespace SmartCastStudio.velvilix.commonutil
         /// Handle shared by every method. FindWindow sets it, and leaves it Zero after a failed
         /// search.
         /// </summary>
-        public static IntPtr intPtr;
+        public static IntPtr windowHandle;
 
         public static void ResizeWindow()
         {
 
-            WindowUtils.ShowWindow(intPtr, 0);
-            WindowUtils.ShowWindow(intPtr, 3);
+            WindowUtils.ShowWindow(windowHandle, 0);
+            WindowUtils.ShowWindow(windowHandle, 3);
         }
 
         public static bool FindWindow(string formName)
@@ -22,30 +22,30 @@ namespace SmartCastStudio.velvilix.commonutil
             // Polls up to 100 times, 100 ms apart, so it gives up after about 10 seconds.
             for (int i = 0; i < 100; i++)
             {
-                IntPtr windowIntPtr = WindowUtils.FindWindow(null, formName);
-                if (windowIntPtr == IntPtr.Zero)
+                IntPtr handle = WindowUtils.FindWindow(null, formName);
+                if (handle == IntPtr.Zero)
                 {
                     System.Threading.Thread.Sleep(100);
                 }
                 else
                 {
-                    intPtr = windowIntPtr;
+                    windowHandle = handle;
                     return true;
                 }
             }
 
-            intPtr = IntPtr.Zero;
+            windowHandle = IntPtr.Zero;
             return false;
         }
 
         public static void SetChildenToParent(IntPtr hWndNewParent, string childName)
         {
-            WindowUtils.ShowWindow(intPtr, 0);
-            WindowUtils.SetParent(intPtr, hWndNewParent);
+            WindowUtils.ShowWindow(windowHandle, 0);
+            WindowUtils.SetParent(windowHandle, hWndNewParent);
             // Waits 100 ms after reparenting before showing the window and stripping its style.
             System.Threading.Thread.Sleep(100);
-            WindowUtils.ShowWindow(intPtr, 3);
-            RemoveWindowTitle(intPtr);
+            WindowUtils.ShowWindow(windowHandle, 3);
+            RemoveWindowTitle(windowHandle);
         }
 
         public static void RemoveWindowTitle(IntPtr vHandle)
@@ -58,10 +58,10 @@ namespace SmartCastStudio.velvilix.commonutil
 
         public static void RemoveFromParent()
         {
-            WindowUtils.ShowWindow(intPtr, 0);
-            WindowUtils.SetParent(intPtr, IntPtr.Zero);
+            WindowUtils.ShowWindow(windowHandle, 0);
+            WindowUtils.SetParent(windowHandle, IntPtr.Zero);
             System.Threading.Thread.Sleep(100);
-            WindowUtils.ShowWindow(intPtr, 9);
+            WindowUtils.ShowWindow(windowHandle, 9);
         }
     }
 }

@@ -15,10 +15,10 @@ namespace SmartCastStudio.velvilix.connectpanel
         /// </summary>
         private string status = "NULL";
         private bool isExpand;
-        private int upmar;
+        private int topMargin;
         private int beginPos;
         private int finalPos;
-        BackgroundWorker BackgroundWorker1 = new BackgroundWorker();
+        BackgroundWorker slideWorker = new BackgroundWorker();
 
         private UsbAndWirelessPanel usbAndWirelessPanel;
 
@@ -44,7 +44,7 @@ namespace SmartCastStudio.velvilix.connectpanel
 
         public void showWin()
         {
-            if ((this.status == "NULL") && !this.BackgroundWorker1.IsBusy)
+            if (this.status == "NULL" && !this.slideWorker.IsBusy)
             {
                 if (expandCallBacks.Count > 0)
                 {
@@ -60,16 +60,16 @@ namespace SmartCastStudio.velvilix.connectpanel
 
                 this.status = "show";
                 this.BringToFront();
-                if ((!this.BackgroundWorker1.IsBusy))
+                if (!this.slideWorker.IsBusy)
                 {
-                    this.BackgroundWorker1.RunWorkerAsync();
+                    this.slideWorker.RunWorkerAsync();
                 }
             }
         }
 
         public void closeWin()
         {
-            if ((this.status == "NULL") && !this.BackgroundWorker1.IsBusy)
+            if (this.status == "NULL" && !this.slideWorker.IsBusy)
             {
                 if (expandCallBacks.Count > 0)
                 {
@@ -83,9 +83,9 @@ namespace SmartCastStudio.velvilix.connectpanel
 
                 this.status = "close";
                 this.BringToFront();
-                if ((!this.BackgroundWorker1.IsBusy))
+                if (!this.slideWorker.IsBusy)
                 {
-                    this.BackgroundWorker1.RunWorkerAsync();
+                    this.slideWorker.RunWorkerAsync();
                 }
             }
         }
@@ -93,18 +93,18 @@ namespace SmartCastStudio.velvilix.connectpanel
         /// <summary>
         /// This must run before showWin or closeWin, because the worker has no work or progress
         /// handlers until now. The form slides horizontally between startLocation (hidden) and
-        /// Endlocation (shown), and y stays at upmar, which is 0.
+        /// Endlocation (shown), and y stays at topMargin, which is 0.
         /// </summary>
         public void initAnimationPara(int startLocation, int Endlocation)
         {
-            upmar = 0;
+            topMargin = 0;
             beginPos = startLocation;
             finalPos = Endlocation;
-            this.Location = new System.Drawing.Point(beginPos, upmar);
-            BackgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BackgroundWorker_DoWork);
-            BackgroundWorker1.WorkerReportsProgress = true;
-            BackgroundWorker1.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.BackgroundWorker_ProgressChanged);
-            BackgroundWorker1.WorkerSupportsCancellation = true;
+            this.Location = new System.Drawing.Point(beginPos, topMargin);
+            slideWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BackgroundWorker_DoWork);
+            slideWorker.WorkerReportsProgress = true;
+            slideWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.BackgroundWorker_ProgressChanged);
+            slideWorker.WorkerSupportsCancellation = true;
         }
         private void BackgroundWorker_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
@@ -112,18 +112,17 @@ namespace SmartCastStudio.velvilix.connectpanel
             // Runs on the UI thread, which is why Location is set here and not in DoWork. Progress
             // i moves the form 1000*i pixels: with beginPos 1500 and finalPos 1136, i=0 leaves it
             // at 1500, and i=1 gives 500, which is clamped to 1136 and ends the slide.
-            int a = (e.ProgressPercentage * 1000);
+            int offset = e.ProgressPercentage * 1000;
             if (this.status == "show")
             {
-                int b = (this.beginPos - a);
-                int c = this.upmar;
-                if ((b <= this.finalPos))
+                int x = this.beginPos - offset;
+                if (x <= this.finalPos)
                 {
-                    this.Location = new System.Drawing.Point(this.finalPos, c);
+                    this.Location = new System.Drawing.Point(this.finalPos, this.topMargin);
                     // Going back to idle also makes progress reports still queued from DoWork fall
                     // through both branches.
                     this.status = "NULL";
-                    this.BackgroundWorker1.CancelAsync();
+                    this.slideWorker.CancelAsync();
 
                     if (expandCallBacks.Count > 0)
                     {
@@ -135,19 +134,18 @@ namespace SmartCastStudio.velvilix.connectpanel
                 }
                 else
                 {
-                    this.Location = new System.Drawing.Point(b, c);
+                    this.Location = new System.Drawing.Point(x, this.topMargin);
                     return;
                 }
             }
-            else if ((this.status == "close"))
+            else if (this.status == "close")
             {
-                int f = (this.finalPos + a);
-                int g = this.upmar;
-                if ((f >= this.beginPos))
+                int x = this.finalPos + offset;
+                if (x >= this.beginPos)
                 {
-                    this.Location = new System.Drawing.Point(this.beginPos, g);
+                    this.Location = new System.Drawing.Point(this.beginPos, this.topMargin);
                     this.status = "NULL";
-                    this.BackgroundWorker1.CancelAsync();
+                    this.slideWorker.CancelAsync();
 
                     if (expandCallBacks.Count > 0)
                     {
@@ -159,7 +157,7 @@ namespace SmartCastStudio.velvilix.connectpanel
                 }
                 else
                 {
-                    this.Location = new System.Drawing.Point(f, g);
+                    this.Location = new System.Drawing.Point(x, this.topMargin);
                 }
             }
         }
@@ -175,11 +173,11 @@ namespace SmartCastStudio.velvilix.connectpanel
         /// </summary>
         private void BackgroundWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            System.ComponentModel.BackgroundWorker a = (sender as System.ComponentModel.BackgroundWorker);
-            for (int i = 0; (i < 500); i++)
+            System.ComponentModel.BackgroundWorker worker = sender as System.ComponentModel.BackgroundWorker;
+            for (int i = 0; i < 500; i++)
             {
-                a.ReportProgress(i);
-                if (a.CancellationPending)
+                worker.ReportProgress(i);
+                if (worker.CancellationPending)
                 {
                     e.Cancel = true;
                     return;

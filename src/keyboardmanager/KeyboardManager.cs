@@ -55,8 +55,7 @@ namespace SmartCastStudio.velvilix.keyboardmanager
                 packageName = packageName + "/large";
             }
 
-            string scriptName;
-            mKeyboardMap.TryGetValue(packageName, out scriptName);
+            mKeyboardMap.TryGetValue(packageName, out string scriptName);
 
             // A missing key leaves scriptName null, and an entry saved as an empty string also
             // falls back to keyboard1.
@@ -95,15 +94,15 @@ namespace SmartCastStudio.velvilix.keyboardmanager
             // EnumerateObject.
             using JsonDocument document = JsonDocument.Parse(config);
             JsonElement root = document.RootElement;
-            foreach (JsonProperty jsonElement in root.EnumerateObject())
+            foreach (JsonProperty property in root.EnumerateObject())
             {
                 if (LoggerUtils.RecordLog)
                 {
-                    LoggerUtils.Debug("key:" + jsonElement.Name + ", value:" + jsonElement.Value.ToString());
+                    LoggerUtils.Debug("key:" + property.Name + ", value:" + property.Value.ToString());
                 }
                 // A duplicate key keeps the last value. A non-string value is kept as its JSON
                 // text.
-                mKeyboardMap[jsonElement.Name] = jsonElement.Value.ToString();
+                mKeyboardMap[property.Name] = property.Value.ToString();
             }
         }
 
@@ -153,13 +152,13 @@ namespace SmartCastStudio.velvilix.keyboardmanager
         }
 
         //设置应用默认加载布局
-        internal void setDefaultKeyboard(string mPackageName, string mScriptName)
+        internal void setDefaultKeyboard(string packageName, string scriptName)
         {
             if (SettingConfig.isExpanding())
             {
-                mPackageName = mPackageName + "/large";
+                packageName = packageName + "/large";
             }
-            mKeyboardMap[mPackageName] = mScriptName;
+            mKeyboardMap[packageName] = scriptName;
             // Each change is written to disk at once.
             saveToFile();
         }

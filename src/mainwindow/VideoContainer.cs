@@ -68,7 +68,7 @@ namespace SmartCastStudio.velvilix.mainwindow
             shown = show;
             if (!show)
             {
-                WindowUtils.ShowWindow(SetWindow.intPtr, 0);
+                WindowUtils.ShowWindow(SetWindow.windowHandle, 0);
             }
             else if (embedded)
             {
@@ -76,7 +76,7 @@ namespace SmartCastStudio.velvilix.mainwindow
             }
             else
             {
-                WindowUtils.ShowWindow(SetWindow.intPtr, 9);
+                WindowUtils.ShowWindow(SetWindow.windowHandle, 9);
             }
         }
 
@@ -85,7 +85,7 @@ namespace SmartCastStudio.velvilix.mainwindow
         /// </summary>
         public void applySingleWindow()
         {
-            if (videoRender == null || SetWindow.intPtr == IntPtr.Zero)
+            if (videoRender == null || SetWindow.windowHandle == IntPtr.Zero)
             {
                 return;
             }

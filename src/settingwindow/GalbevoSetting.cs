@@ -98,9 +98,9 @@ namespace SmartCastStudio.velvilix.settingwindow
         {
             using (Pen pen = new Pen(Color.Black, 1))
             {
-                int splitterHeight = contentContainer.SplitterDistance;
+                int splitterX = contentContainer.SplitterDistance;
                 // Draws a vertical line from top to bottom at x = SplitterDistance.
-                e.Graphics.DrawLine(pen, splitterHeight, 0, splitterHeight, contentContainer.Height);
+                e.Graphics.DrawLine(pen, splitterX, 0, splitterX, contentContainer.Height);
             }
         }
         /// <summary>

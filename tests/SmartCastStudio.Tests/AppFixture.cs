@@ -93,7 +93,7 @@ namespace SmartCastStudio.Tests
         {
             velvilix.connectpanel.ConnectPanel panel = Get<velvilix.connectpanel.ConnectPanel>("connectPanel");
             TestEnvironment.WaitUntil(() => Ui(() => panel.isPanelExpand() && panel.Location.X == Main.ClientSize.Width - panel.Width
-                && !TestEnvironment.Field<System.ComponentModel.BackgroundWorker>(panel, "BackgroundWorker1").IsBusy), "connect panel slid in");
+                && !TestEnvironment.Field<System.ComponentModel.BackgroundWorker>(panel, "slideWorker").IsBusy), "connect panel slid in");
         }
 
         public void Dispose()

@@ -59,7 +59,7 @@ namespace SmartCastStudio.Tests
             TestEnvironment.WaitUntil(() => probe.rendered >= 10, "frames drawn");
             VideoContainer video = app.Get<VideoContainer>("videoContainer");
             TestEnvironment.WaitUntil(() => app.Ui(() => TestEnvironment.Field<bool>(video, "embedded")), "render window embedded");
-            Assert.Equal(SetWindow.intPtr, WindowUtils.FindWindow(null, VideoRender.Title));
+            Assert.Equal(SetWindow.windowHandle, WindowUtils.FindWindow(null, VideoRender.Title));
         }
 
         [Fact]
