@@ -162,8 +162,7 @@ namespace SmartCastStudio.velvilix.commonui
             // it.
             if (Value <= this.MinValue)
             {
-                Rectangle rectangle = e.ClipRectangle;
-                rectangle = new Rectangle(0, 0, this.Width, 10);
+                Rectangle rectangle = new Rectangle(0, 0, this.Width, 10);
                 g.SmoothingMode = SmoothingMode.AntiAlias;
                 GraphicsPath shape2 = CreateRound(rectangle, 5);
                 using (SolidBrush brush = new SolidBrush(Color.FromArgb(35, 35, 35))) g.FillPath(brush, shape2);//底部滑条背景
@@ -171,8 +170,7 @@ namespace SmartCastStudio.velvilix.commonui
             }
             else
             {
-                Rectangle rectangle = e.ClipRectangle;
-                rectangle = new Rectangle(0, 0, this.Width, 10);
+                Rectangle rectangle = new Rectangle(0, 0, this.Width, 10);
                 g.SmoothingMode = SmoothingMode.AntiAlias;
                 GraphicsPath shape2 = CreateRound(rectangle, 5);
                 using (SolidBrush brush = new SolidBrush(Color.FromArgb(35, 35, 35))) g.FillPath(brush, shape2);//底部滑条背景
@@ -194,19 +192,10 @@ namespace SmartCastStudio.velvilix.commonui
         {
             if (e.Button == MouseButtons.Left)
             {
-                bool mousein = false;
-                int by = this.Height / 2;
-
                 //鼠标处理
-                int ty = by;
                 // A press only counts within 3 pixels of the vertical centre. With height 12 that
                 // means Y from 3 to 9.
-                if (Math.Abs(e.Location.Y - ty) <= 3)
-                {
-                    mousein = true;
-                }
-
-                if (mousein)
+                if (Math.Abs(e.Location.Y - this.Height / 2) <= 3)
                 {
                     // Dragging stays active until MouseUp clears this flag.
                     this.dragFlag = true;
@@ -216,11 +205,9 @@ namespace SmartCastStudio.velvilix.commonui
         }
         private void SetValueByMousePoint(Point p)
         {
-            double k1 = 0;
-            double k2 = this.Width - 2;
             // Maps X over Width - 2 pixels and clamps it to 0..1. At width 224, X = 111 gives 0.5,
             // and the value becomes 50 in a 0..100 range.
-            double k = (p.X - k1) / (k2 - k1);
+            double k = p.X / (this.Width - 2.0);
             if (k > 1) k = 1;
             if (k < 0) k = 0;
             this.Value = this.MinValue + (int)(k * (this.MaxValue - this.MinValue));

@@ -19,7 +19,7 @@ namespace SmartCastStudio.velvilix.commonui
         {
             this.InitializeComponent();
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint, true);
-            this.showNoticeTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.showNotice);
+            this.showNoticeTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.showNoticeTimer_Elapsed);
             // Default display time is three seconds, in milliseconds. The Elapsed handler stops
             // the timer, so each showNotice call leads to one hide.
             this.showNoticeTimer.Interval = 3000.0;
@@ -31,10 +31,10 @@ namespace SmartCastStudio.velvilix.commonui
         /// first because AutoReset would fire it again. The hide is passed to the UI thread with
         /// BeginInvoke.
         /// </summary>
-        private void showNotice(object sender, System.Timers.ElapsedEventArgs e)
+        private void showNoticeTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             this.showNoticeTimer.Stop();
-            BeginInvoke((Delegate)new MethodInvoker(this.hideNotice));
+            BeginInvoke(new MethodInvoker(this.hideNotice));
         }
         /// <summary>
         /// Any type other than these two warnings leaves the current title and text unchanged.
@@ -76,9 +76,9 @@ namespace SmartCastStudio.velvilix.commonui
         /// The value is taken as milliseconds, so 5000 shows the pop-up for five seconds. It must
         /// be above zero or the timer throws.
         /// </summary>
-        public void setNoticeTime(int microSecond)
+        public void setNoticeTime(int milliseconds)
         {
-            this.showNoticeTimer.Interval = (double)microSecond;
+            this.showNoticeTimer.Interval = milliseconds;
         }
         protected override void Dispose(bool disposing)
         {

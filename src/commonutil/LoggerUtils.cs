@@ -62,7 +62,7 @@ namespace SmartCastStudio.velvilix.commonutil
                 {
                     // Must use the same source the static constructor chose. isPath tells the
                     // worker whether cfgfile is a path to load or XML text to parse.
-                    DeleteOutdatefiles(log, isPath ? cfgfile : Resources.LogSettings,isPath);
+                    DeleteOutdatedLogFiles(log, isPath ? cfgfile : Resources.LogSettings,isPath);
                 }
                 catch (Exception ex)
                 {
@@ -72,7 +72,7 @@ namespace SmartCastStudio.velvilix.commonutil
             { IsBackground = true }.Start();
         }
 
-        private static void DeleteOutdatefiles(ILog log, string cfgfile, bool isPath)
+        private static void DeleteOutdatedLogFiles(ILog log, string cfgfile, bool isPath)
         {
             // Cleanup is skipped entirely unless both Info and Error levels are enabled.
             if (log == null || !log.IsInfoEnabled || !log.IsErrorEnabled)
@@ -109,12 +109,11 @@ namespace SmartCastStudio.velvilix.commonutil
                     {
                         // Only rolling file appenders are scanned, in the directory of their
                         // current log file.
-                        string directoryName = Path.GetDirectoryName(((FileAppender)rollingFileAppender).File);
+                        string directoryName = Path.GetDirectoryName(rollingFileAppender.File);
                         string[] files = Directory.GetFiles(directoryName, "*.log.*");
                         string pattern = "yyyymmdd.log";
-                        string[] array = files;
 
-                        foreach (string file in array)
+                        foreach (string file in files)
                         {
                             string fileName = Path.GetFileName(file);
                             // Names need at least 12 characters and must start with an eight-digit
@@ -143,9 +142,9 @@ namespace SmartCastStudio.velvilix.commonutil
                             // Only a subfolder named exactly "crash" (case-sensitive) is cleaned.
                             // Its files are aged by creation time rather than name, and its own
                             // subfolders are not entered.
-                            if (Path.GetFileName(directory.ToString()).Equals("crash"))
+                            if (Path.GetFileName(directory).Equals("crash"))
                             {
-                                Debug("Delete directs direct:" + Path.GetFileName(directory.ToString()));
+                                Debug("Delete directs direct:" + Path.GetFileName(directory));
                                 string[] filesCrash = Directory.GetFiles(directory);
                                 for (int i = 0; i < filesCrash.Length; i++)
                                 {

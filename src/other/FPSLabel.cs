@@ -59,8 +59,7 @@ namespace SmartCastStudio.velvilix.other
 
         public void moveFPSPosition(int deltaX, int deltaY)
         {
-            Point pos = new Point(Location.X + deltaX, Location.Y + deltaY);
-            Location = pos;
+            Location = new Point(Location.X + deltaX, Location.Y + deltaY);
         }
 
         private void FPSLabel_LocationChanged(object sender, EventArgs e)
@@ -83,24 +82,22 @@ namespace SmartCastStudio.velvilix.other
 
         public void SetRoundBackground(Color color)
         {
-            System.Drawing.Drawing2D.GraphicsPath FormPath;
-            FormPath = new System.Drawing.Drawing2D.GraphicsPath();
+            System.Drawing.Drawing2D.GraphicsPath labelPath = new System.Drawing.Drawing2D.GraphicsPath();
             // The label and the form are each clipped to an ellipse of their own size. Both are
             // 60x60, so the overlay appears round.
-            FormPath.AddEllipse(0, 0, labelFPS.Width, labelFPS.Height);
+            labelPath.AddEllipse(0, 0, labelFPS.Width, labelFPS.Height);
             Region oldRegion = labelFPS.Region;
-            labelFPS.Region = new Region(FormPath);
+            labelFPS.Region = new Region(labelPath);
             oldRegion?.Dispose();
-            FormPath.Dispose();
+            labelPath.Dispose();
             labelFPS.BackColor = color;
 
-            System.Drawing.Drawing2D.GraphicsPath FormPath1;
-            FormPath1 = new System.Drawing.Drawing2D.GraphicsPath();
-            FormPath1.AddEllipse(0, 0, Width, Height);
+            System.Drawing.Drawing2D.GraphicsPath formPath = new System.Drawing.Drawing2D.GraphicsPath();
+            formPath.AddEllipse(0, 0, Width, Height);
             oldRegion = Region;
-            Region = new Region(FormPath1);
+            Region = new Region(formPath);
             oldRegion?.Dispose();
-            FormPath1.Dispose();
+            formPath.Dispose();
         }
 
         private void InitializeComponent()

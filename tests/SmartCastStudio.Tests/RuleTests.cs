@@ -158,7 +158,7 @@ namespace SmartCastStudio.Tests
             File.SetLastWriteTime(files[3], DateTime.Now.AddDays(-8));
 
             object log = typeof(LoggerUtils).GetField("log", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            callStatic(typeof(LoggerUtils), "DeleteOutdatefiles", log, global::SmartCastStudio.Properties.Resources.LogSettings, false);
+            callStatic(typeof(LoggerUtils), "DeleteOutdatedLogFiles", log, global::SmartCastStudio.Properties.Resources.LogSettings, false);
 
             Assert.Equal(new[] { false, true, true, false, true }, files.Select(File.Exists));
         }
