@@ -62,7 +62,7 @@ namespace SmartCastStudio.velvilix.commonui
             if (e.Button == MouseButtons.Left)
             {
                 WindowUtils.ReleaseCapture();
-                Message m = Message.Create(this.Handle, Constants.WM_NCLBUTTONDOWN, new IntPtr(Constants.HTCAPTION), IntPtr.Zero);
+                Message m = Message.Create(this.Handle, WindowUtils.WM_NCLBUTTONDOWN, new IntPtr(WindowUtils.HT_CAPTION), IntPtr.Zero);
                 this.DefWndProc(ref m);
             }
         }

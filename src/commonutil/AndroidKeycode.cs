@@ -82,5 +82,6 @@ namespace SmartCastStudio.velvilix.commonutil
         AMETA_SHIFT_ON = 0x01,
         AMETA_ALT_ON = 0x02,
         AMETA_CTRL_ON = 0x1000,
+        AMETA_CAPS_LOCK_ON = 0x100000,
     }
 }

@@ -69,7 +69,7 @@ namespace SmartCastStudio.velvilix.commonutil
 
             // With Alt held, letters, digits, space and punctuation all come back as UNKNOWN. Only
             // keys from the first switch survive Alt.
-            if (keys.Alt == true)
+            if (keys.Alt)
             {
                 return androidKeycode;
             }
@@ -233,31 +233,31 @@ namespace SmartCastStudio.velvilix.commonutil
         /// </summary>
         public static AndroidMetastate convertMetastate(KeyEventArgs keys)
         {
-            int num = 0;
+            AndroidMetastate metastate = AndroidMetastate.AMETA_NONE;
             // Caps Lock has its own bit, so the phone capitalises letters only and Shift with Caps
             // Lock on gives lower case. The lock state is read from the keyboard at call time, not
             // from the event.
             if (keys.Shift)
             {
-                num |= 1;
+                metastate |= AndroidMetastate.AMETA_SHIFT_ON;
             }
 
             if (Control.IsKeyLocked(Keys.CapsLock))
             {
-                num |= 0x100000;
+                metastate |= AndroidMetastate.AMETA_CAPS_LOCK_ON;
             }
 
-            if (keys.Control == true)
+            if (keys.Control)
             {
-                num |= 4096;
+                metastate |= AndroidMetastate.AMETA_CTRL_ON;
             }
 
-            if (keys.Alt == true)
+            if (keys.Alt)
             {
-                num |= 2;
+                metastate |= AndroidMetastate.AMETA_ALT_ON;
             }
 
-            return (AndroidMetastate)num;
+            return metastate;
         }
     }
 }

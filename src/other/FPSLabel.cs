@@ -144,7 +144,7 @@ namespace SmartCastStudio.velvilix.other
                 WindowUtils.ReleaseCapture();
                 // Releasing capture first lets the default window procedure take over the press
                 // and drag the borderless window.
-                Message m = Message.Create(this.Handle, 0xA1, new IntPtr(2), IntPtr.Zero);
+                Message m = Message.Create(this.Handle, WindowUtils.WM_NCLBUTTONDOWN, new IntPtr(WindowUtils.HT_CAPTION), IntPtr.Zero);
                 this.DefWndProc(ref m);
             }
         }

@@ -9,6 +9,7 @@ using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
 using OpenTK.Input;
 using SmartCastStudio.velvilix.commonutil;
+using SmartCastStudio.velvilix.devicemanager.revertcontroll;
 using SmartCastStudio.velvilix.other;
 
 namespace SmartCastStudio.velvilix.renderwindow
@@ -22,7 +23,7 @@ namespace SmartCastStudio.velvilix.renderwindow
         public const string Title = "SmartCastStudioRender";
 
         /// <summary>
-        /// action 0 down, 1 up, 2 move (left button held); x, y are 0..1 fractions of the drawn video.
+        /// action RevertControll.ACTION_DOWN, ACTION_UP or ACTION_MOVE (left button held); x, y are 0..1 fractions of the drawn video.
         /// Raised on the render thread.
         /// </summary>
         public event Action<int, float, float> TouchEvent;
@@ -382,7 +383,7 @@ void main()
             if (e.Button != MouseButton.Left || !videoRect().Contains(e.X, e.Y))
                 return;
             leftButtonDown = true;
-            fireTouch(0, e.X, e.Y);
+            fireTouch(RevertControll.ACTION_DOWN, e.X, e.Y);
         }
 
         private void onMouseUp(object sender, MouseButtonEventArgs e)
@@ -390,13 +391,13 @@ void main()
             if (e.Button != MouseButton.Left || !leftButtonDown)
                 return;
             leftButtonDown = false;
-            fireTouch(1, e.X, e.Y);
+            fireTouch(RevertControll.ACTION_UP, e.X, e.Y);
         }
 
         private void onMouseMove(object sender, MouseMoveEventArgs e)
         {
             if (leftButtonDown)
-                fireTouch(2, e.X, e.Y);
+                fireTouch(RevertControll.ACTION_MOVE, e.X, e.Y);
         }
 
         private void fireTouch(int action, int x, int y)

@@ -23,22 +23,22 @@ namespace SmartCastStudio.velvilix.settingwindow
         /// </summary>
         private void OperatingSetting_Load(object sender, EventArgs e)
         {
-            // Language 0 and 1 get their own slider offsets; any other value keeps the designer
+            // Chinese and English get their own slider offsets; any other value keeps the designer
             // location.
-            if (SettingConfig.language() == 0)
+            if (SettingConfig.language() == (int)Utils.LanguageType.TYPE_CN)
             {
                 this.mouseSensitivityTrackBar.Location = new System.Drawing.Point(80, 16);
                 this.buttonTransparencyTrackBar.Location = new System.Drawing.Point(80, 16);
             }
-            else if (SettingConfig.language() == 1)
+            else if (SettingConfig.language() == (int)Utils.LanguageType.TYPE_EN)
             {
                 this.mouseSensitivityTrackBar.Location = new System.Drawing.Point(100, 20);
                 this.buttonTransparencyTrackBar.Location = new System.Drawing.Point(100, 20);
             }
             this.mouseSensitivityTrackBar.ValueChanged += new System.EventHandler(this.MouseSensitivityTrackBar_ValueChanged);
             this.buttonTransparencyTrackBar.ValueChanged += new System.EventHandler(this.ButtonTransparencyTrackBar_ValueChanged);
-            this.buttonTransparencyTrackBar.Value = (int)SettingConfig.getKeyboardAlphaValue();
-            this.mouseSensitivityTrackBar.Value = (int)SettingConfig.getMouseSensitivityValue();
+            this.buttonTransparencyTrackBar.Value = SettingConfig.getKeyboardAlphaValue();
+            this.mouseSensitivityTrackBar.Value = SettingConfig.getMouseSensitivityValue();
 
             // Labels are set here too, because a stored value equal to the slider's current one
             // may raise no ValueChanged.
