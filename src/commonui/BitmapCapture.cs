@@ -24,8 +24,7 @@ namespace SmartCastStudio.velvilix.commonui
                 for (int j = 0; j < x; j++)
                 {
                     Rectangle rectangle = new Rectangle(j * width, i * height, width, height);
-                    Bitmap temp = original.Clone(rectangle, original.PixelFormat);
-                    bitmaps[i, j] = temp;
+                    bitmaps[i, j] = original.Clone(rectangle, original.PixelFormat);
                 }
 
             }

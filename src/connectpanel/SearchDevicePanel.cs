@@ -60,7 +60,7 @@ namespace SmartCastStudio.velvilix.connectpanel
                 string deviceId = (string)sample.SelectedItems[0].Tag;
                 string connectString = "[CONNECT]##" + deviceId + "|" + Utils.createWirelessString();
                 DeviceDiscover.instance.connect(connectString);
-                if (this.loadingTimer.Enabled == true)
+                if (this.loadingTimer.Enabled)
                 {
                     stopLoading();
                 }
@@ -72,7 +72,7 @@ namespace SmartCastStudio.velvilix.connectpanel
         /// </summary>
         private void loadingPicture_Click(object sender, EventArgs e)
         {
-            if (this.loadingTimer.Enabled == true)
+            if (this.loadingTimer.Enabled)
             {
                 stopLoading();
                 return;

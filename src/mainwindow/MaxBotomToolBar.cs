@@ -155,7 +155,7 @@ namespace SmartCastStudio.velvilix.mainwindow
 			settingPanel.Size = new Size(150, settingPanel.Height);
 			keyboardButton.Show();
 			keyboardButton.Size = new Size(settingPanel.Size.Width / 2, settingPanel.Size.Height);
-			keyboardButton.Location = new Point(00, 0);
+			keyboardButton.Location = new Point(0, 0);
 			settingButton.Location = new Point(keyboardButton.Width, 0);
 			settingButton.Size = new Size(settingPanel.Size.Width / 2, settingPanel.Size.Height);
 			settingPanel.Location = new Point(Utils.computerScreenSize().Width - settingPanel.Width - 14, 0);

@@ -43,9 +43,8 @@ namespace SmartCastStudio.velvilix.rmevent
             // Adding or removing watchers inside onEvent changes the list mid-loop and throws.
             foreach (Object data in list)
             {
-                if (data is EventBase)
+                if (data is EventBase eventBase)
                 {
-                    EventBase eventBase = data as EventBase;
                     if (eventBase.getKey() == key)
                     {
                         eventBase.onEvent();

@@ -13,12 +13,12 @@ namespace SmartCastStudio.velvilix.settingwindow
         /// Records which checkbox raised the open notice, so onClick knows which box to reset when
         /// the dialog closes.
         /// </summary>
-        public enum ClickType : int
+        public enum ClickType
         {
             CLICK_VIEW_NONE,
             CLICK_VIEW_SCALE,
             CLICK_HUNTMODE,
-        };
+        }
         /// <summary>
         /// Cleared when a notice is shown; onClick then unchecks the box instead of applying it.
         /// </summary>
@@ -127,7 +127,7 @@ namespace SmartCastStudio.velvilix.settingwindow
                     return;
                 }
             }
-            else if (!string.IsNullOrEmpty(SettingConfig.getCurrentPackageName()) &&( (int)this.huntModeCheckBox.CheckState != (int)(CheckState.Unchecked) ))
+            else if (!string.IsNullOrEmpty(SettingConfig.getCurrentPackageName()) && this.huntModeCheckBox.CheckState != CheckState.Unchecked)
             {
                 createAlertDialog();
                 mAlartDialog.setAlartDialogType(AlartDialog.Type.TYPE_NOTIFY);

@@ -23,7 +23,7 @@ namespace SmartCastStudio.velvilix.keyboard.keyui
         /// Alpha 56 gives a see-through black circle at rest. The focused color is fully opaque
         /// black.
         /// </summary>
-        private static Color colorNormal = Color.FromArgb(56, 0x0, 0, 0);
+        private static Color colorNormal = Color.FromArgb(56, 0, 0, 0);
         private static Color colorFocused = Color.FromArgb(255, 0, 0, 0);
         private Color roundColor = MouseMoveLabel.colorNormal;
 

@@ -81,7 +81,7 @@ namespace SmartCastStudio.velvilix.keyboard.keyui
 
             // Side length is parent width times offset plus 23, clamped to 96..256. For example,
             // 1000 x 0.1 + 23 = 123; 2500 x 0.1 + 23 = 273, which clamps to 256.
-            int wid = (int)(((float)(mParent.Width) * offset) + 23f);
+            int wid = (int)(mParent.Width * offset + 23f);
             if (wid > MAX_WIDTH)
             {
                 wid = MAX_WIDTH;
@@ -89,14 +89,6 @@ namespace SmartCastStudio.velvilix.keyboard.keyui
             if (wid < MIN_WIDTH)
             {
                 wid = MIN_WIDTH;
-            }
-            if (wid > SteerWheel.MAX_WIDTH)
-            {
-                wid = SteerWheel.MAX_WIDTH;
-            }
-            if (wid < SteerWheel.MIN_WIDTH)
-            {
-                wid = SteerWheel.MIN_WIDTH;
             }
 
             this.mCloseBtn.Click += this.onClickCloseButton;
@@ -159,7 +151,7 @@ namespace SmartCastStudio.velvilix.keyboard.keyui
             // Inverse of the constructor's formula. For example, 123 wide on a 1000 parent gives
             // 0.1. After clamping, the value can differ from the offset passed in: 256 on a 2500
             // parent gives about 0.093.
-            this.mOffset = ((float)(this.Width - 23) / (float)(this.mParent.Width));
+            this.mOffset = (this.Width - 23) / (float)this.mParent.Width;
 
             // Repaints immediately rather than waiting for a later paint message.
             this.Refresh();
