@@ -164,23 +164,23 @@ namespace SmartCastStudio.velvilix.commonui
             {
                 Rectangle rectangle = new Rectangle(0, 0, this.Width, 10);
                 g.SmoothingMode = SmoothingMode.AntiAlias;
-                GraphicsPath shape2 = CreateRound(rectangle, 5);
-                using (SolidBrush brush = new SolidBrush(Color.FromArgb(35, 35, 35))) g.FillPath(brush, shape2);//底部滑条背景
-                shape2.Dispose();
+                GraphicsPath shape = CreateRound(rectangle, 5);
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(35, 35, 35))) g.FillPath(brush, shape);//底部滑条背景
+                shape.Dispose();
             }
             else
             {
                 Rectangle rectangle = new Rectangle(0, 0, this.Width, 10);
                 g.SmoothingMode = SmoothingMode.AntiAlias;
-                GraphicsPath shape2 = CreateRound(rectangle, 5);
-                using (SolidBrush brush = new SolidBrush(Color.FromArgb(35, 35, 35))) g.FillPath(brush, shape2);//底部滑条背景
-                shape2.Dispose();
+                GraphicsPath shape = CreateRound(rectangle, 5);
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(35, 35, 35))) g.FillPath(brush, shape);//底部滑条背景
+                shape.Dispose();
 
                 rectangle = new Rectangle(0, 0, k - 1, 10);
                 g.SmoothingMode = SmoothingMode.AntiAlias;
-                shape2 = CreateRound(rectangle, 5);
-                using (SolidBrush brush = new SolidBrush(Color.FromArgb(15, 135, 247))) g.FillPath(brush, shape2);//进度状态
-                shape2.Dispose();
+                shape = CreateRound(rectangle, 5);
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(15, 135, 247))) g.FillPath(brush, shape);//进度状态
+                shape.Dispose();
 
             }
             e.Graphics.DrawImage(bgimage, 0, 0);
